@@ -1,0 +1,660 @@
+using System;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Drawing.Text;
+using System.ComponentModel;
+using System.Collections.Generic;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraLayout;
+using Belvevo.BelvevoFileArchive.BL;
+using Belvevo.BelvevoFileArchive.DAL;
+using Belvevo.BelvevoFileArchive.WinPL;
+
+namespace Belvevo.BelvevoFileArchive.WinPL.SearchControls
+{
+    // The SearchControl class for the WatchedFolder business object.
+
+    [ToolboxItem(false)]
+    public class BaseWatchedFolderSearchControl: EntitySearchControl
+    {
+        #region Domain Related Properties (Search Condition)
+		#region Cached Look Up Properties
+		// Lookup properties are saved temporarily here
+		// to prevent refreshing the back-end persistence source
+		protected Belvevo.BelvevoFileArchive.BL.ArchiveCategoryList parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit_Lookup;
+		/// <summary>
+		/// The category list behind the grid column editor, kept apart from the filter editor's
+		/// list above.
+		/// </summary>
+		protected Belvevo.BelvevoFileArchive.BL.ArchiveCategoryList parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit_Lookup;
+		#endregion
+        #endregion // Domain Related Properties (Search Condition)
+
+        #region Sorting
+        // This member variable is used to store the current sort specification.
+        private SortSpecification sortSpecification;
+
+        public SortSpecification SortSpecification
+        {
+            get
+            {
+                return this.sortSpecification;
+            }
+            set
+            {
+                this.sortSpecification = value;
+            }
+        }
+        #endregion
+
+        // best fit properties
+        public int BestFitMaxRowCount = 200;
+        public int ColumnMaxWidth = 450;
+        /// <summary>
+        /// Passed to FindWatchedFolder as the row limit for every search.
+        /// </summary>
+        public int MaxResultCount = 2000;
+
+        /// <summary>
+        /// CustomInitializeComponent runs last, so an override sees every control already created
+        /// and set up.
+        /// </summary>
+        public BaseWatchedFolderSearchControl()
+        {
+            InitializeComponent();
+            BaseInitializeComponent();
+            CustomInitializeComponent();
+        }
+
+        protected virtual void CustomInitializeComponent()
+        {
+            // no customization
+        }
+
+        protected override DevExpress.XtraGrid.Views.Grid.GridView MainGridView
+        {
+            get
+            {
+                return this.mainGridView;
+            }
+        }
+
+        protected override GridControl GridControl
+        {
+            get
+            {
+                return resultsGridControl;
+            }
+        }
+
+        #region Search
+
+        public override void Find()
+        {
+            // build search condition
+
+            SearchCondition sc = new SearchCondition();
+
+            // description
+			 { 
+            object filterValue = GetTextFilterValue(description_LftbTextEdit.EditValue); 
+            if (filterValue != null)
+            { 
+                // An And is added only after an earlier condition, so the condition never starts
+                // with an operator.
+                if (!sc.IsNullCondition())
+                    sc.AppendOperator(SearchConditionOperator.And);
+                sc.AppendSearchCondition(WatchedFolderPropertyName.Description, SearchConditionExpressionOperator.Like, filterValue);
+            }}
+
+            // uncOrLocalFolder
+			 { 
+            object filterValue = GetTextFilterValue(uncOrLocalFolder_LftbTextEdit.EditValue); 
+            if (filterValue != null)
+            { 
+                if (!sc.IsNullCondition())
+                    sc.AppendOperator(SearchConditionOperator.And);
+                sc.AppendSearchCondition(WatchedFolderPropertyName.UncOrLocalFolder, SearchConditionExpressionOperator.Like, filterValue);
+            }}
+
+            // parentRelatedArchiveCategoryEntityObjectId
+			 { 
+            // The category must match exactly, not by LIKE. A null value means any category.
+            object filterValue = parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.EditValue;
+            if (filterValue != null)
+            { 
+                if (!sc.IsNullCondition())
+                    sc.AppendOperator(SearchConditionOperator.And);
+                sc.AppendSearchCondition(WatchedFolderPropertyName.ParentRelatedArchiveCategoryEntityObjectId, SearchConditionExpressionOperator.Equal, filterValue);
+            }}
+            
+            SortSpecification sortSpec = this.SortSpecification;
+
+            // A pending grid edit is discarded before the data source is replaced.
+            resultsBindingSource.CancelEdit();
+            resultsBindingSource.SuspendBinding();
+
+            try
+            {
+            this.Cursor = Cursors.WaitCursor;
+
+            // With no filters, null is passed and the search is unfiltered. MaxResultCount still
+            // caps the rows.
+            if (sc.IsNullCondition())
+                resultsBindingSource.DataSource = Global.ClassFactory.GetDALRepository().FindWatchedFolder(MaxResultCount, null, sortSpec);
+            else
+                resultsBindingSource.DataSource = Global.ClassFactory.GetDALRepository().FindWatchedFolder(MaxResultCount, sc, sortSpec);
+            }
+            finally
+            {
+                // In the finally block so the wait cursor is cleared even when the search throws.
+                this.Cursor = Cursors.Default;
+            }
+
+            resultsBindingSource.ResumeBinding();
+
+            SizeColumns();
+
+            // switch to the results tab
+            tabbedControlGroup.SelectedTabPageIndex = 1;
+        }
+
+        public override void Clear()
+        {
+            description_LftbTextEdit.EditValue = null;
+            uncOrLocalFolder_LftbTextEdit.EditValue = null;
+            parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.EditValue = null;
+            // The results are replaced with a new list object rather than running the search
+            // again.
+            resultsBindingSource.DataSource = Global.ClassFactory.GetEntityListObject(EntityClass.WatchedFolder);
+        }
+        #endregion
+
+        public override void Open()
+        {
+            List<WatchedFolder> watchedFolderList = GetSelectedWatchedFolderList();
+            if (watchedFolderList.Count > 0)
+            {
+                List<IIdentifier> watchedFolderIdentifierList = new List<IIdentifier>();
+                foreach (WatchedFolder watchedFolder in watchedFolderList)
+                {
+                    // Rows without an ObjectId are skipped. The event is raised only if at least
+                    // one identifier remains.
+                    if (watchedFolder.ObjectId.HasValue)
+                        watchedFolderIdentifierList.Add(watchedFolder.ObjectId.Value);
+                }
+
+                if (watchedFolderIdentifierList.Count > 0)
+                {
+                    this.OnEntityObjectSelectionEvent(new BelvevoFileArchive.WinPL.EntityObjectSelectionEventArgs(watchedFolderIdentifierList));
+                }
+            }
+        }
+
+        #region Refresh Display
+        public override void RefreshDomainLists()
+        {
+            resultsBindingSource.SuspendBinding();
+
+			// Only the next assignment depends on Edit mode. The two lookup blocks below run in
+			// every mode.
+			if (Mode == SearchControlMode.Edit)
+                resultsBindingSource.DataSource = Global.ClassFactory.GetEntityListObject(EntityClass.WatchedFolder);
+			{
+				// The chosen category is kept and set back after the lookup list is replaced, so a
+				// refresh does not lose the user's filter.
+				object displayValue = parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.EditValue;
+				parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit_Lookup = (ArchiveCategoryList)Global.ClassFactory.GetDALRepository().FindArchiveCategory(-1, null);
+				parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit_Lookup.AddNew(true);
+				this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.Properties.DataSource = parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit_Lookup;
+				parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.EditValue = displayValue;
+			}
+			{
+				// The grid column gets its own list, separate from the one used by the filter
+				// editor.
+				parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit_Lookup = (ArchiveCategoryList)Global.ClassFactory.GetDALRepository().FindArchiveCategory(-1, null);
+				parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit_Lookup.AddNew(true);
+				this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit.DataSource = parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit_Lookup;
+			}
+			
+            resultsBindingSource.ResumeBinding();
+            resultsGridControl.RefreshDataSource();
+        }
+        #endregion
+
+        public virtual List<WatchedFolder> GetSelectedWatchedFolderList()
+        {
+            List<WatchedFolder> WatchedFolderList = new List<WatchedFolder>();
+
+            int[] selectedRows = this.mainGridView.GetSelectedRows();
+
+            if (selectedRows != null)
+            {
+                WatchedFolder WatchedFolder;
+
+                // SelectedRowsCount bounds the loop over selectedRows. Rows that do not resolve to
+                // a WatchedFolder are dropped, so the list can be shorter than the selection.
+                for (int count = 0; count < this.mainGridView.SelectedRowsCount; count++)
+                {
+                    WatchedFolder = this.mainGridView.GetRow(selectedRows[count]) as WatchedFolder;
+                    if (WatchedFolder != null)
+                        WatchedFolderList.Add(WatchedFolder);
+                }
+            }
+
+            return WatchedFolderList;
+        }
+
+        #region Summary Columns
+        protected virtual string GetText(object entityObject, string displayMember)
+        {
+            string text = null;
+            if (entityObject != null)
+            {
+                // The property is looked up by name with case ignored. A null object or a missing
+                // property gives null.
+                PropertyDescriptor displayPropertyDescriptor =
+                    TypeDescriptor.GetProperties(entityObject).Find(displayMember, true);
+
+                if (displayPropertyDescriptor != null)
+                {
+                    text = Convert.ToString(displayPropertyDescriptor.GetValue(entityObject));
+                }
+            }
+            return text;
+        }
+        #endregion
+
+        // this method returns a filter value from any text that might be in the edit value
+        protected string GetTextFilterValue(object editValue)
+        {
+            // Text becomes a LIKE pattern. Without any wildcard it is wrapped for a contains
+            // match: "scan" gives "%scan%". If it already holds %, _ or a bracket class such as
+            // [a-f] or [^0-9], it is used as typed, so "a_b" matches "axb" too. DBNull, empty text
+            // or a value that is not a string gives null, which adds no condition.
+            if (editValue != System.DBNull.Value && !string.IsNullOrEmpty(editValue as string)) // <> null or ""
+            {
+                string s = (string)editValue;
+                // match to find posible LIKE clause
+                Regex r = new Regex("%|_|(" + @"\[(\^?)(\w+)((-(\w+))?)\]" + ")");
+                Match m = r.Match(s);
+                if (!m.Success)
+                    s = "%" + s + "%";
+                return s;
+            }
+            else
+                return null;
+        }
+
+        #region Search/Default Sorting
+        public virtual SortSpecification DefaultSortSpecification
+        {
+            // No default sort here. A subclass may override this to supply one.
+            get { return null; }
+        }
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+        /// <summary>
+        /// This method is required for Windows Forms designer support.
+        /// Do not change the method contents inside the source code editor. The Forms designer might
+        /// not be able to load this method if it was changed manually.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(global::Belvevo.BelvevoFileArchive.WinPL.SearchControls.BaseWatchedFolderSearchControl));
+            this.resultsGridControl = new DevExpress.XtraGrid.GridControl();
+            this.mainGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.resultsLayoutControlItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.description_LftbTextEdit = new DevExpress.XtraEditors.TextEdit();
+            this.description_LayoutControlItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.description_GridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.description_RepositoryItemMemoExEdit = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
+            this.uncOrLocalFolder_LftbTextEdit = new DevExpress.XtraEditors.TextEdit();
+            this.uncOrLocalFolder_LayoutControlItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.uncOrLocalFolder_GridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.uncOrLocalFolder_RepositoryItemMemoExEdit = new DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit();
+            this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit = new DevExpress.XtraEditors.LookUpEdit();
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            this.lastUpdateTimestamp_GridColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.lastUpdateTimestamp_RepositoryItemTextEdit = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).BeginInit();
+            this.layoutControl.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.rootLayoutControlGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabbedControlGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.searchCriteriaLayoutControlGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.resultsLayoutControlGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.resultsBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.searchCriteriaPanelControl)).BeginInit();
+            this.searchCriteriaPanelControl.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.searchCriteriaLayoutControlItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.searchCriteriaLayoutControl)).BeginInit();
+            this.searchCriteriaLayoutControl.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.searchCriteriaRootLayoutControlGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.description_LftbTextEdit.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.description_LayoutControlItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.description_RepositoryItemMemoExEdit)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.uncOrLocalFolder_LftbTextEdit.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.uncOrLocalFolder_LayoutControlItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.uncOrLocalFolder_RepositoryItemMemoExEdit)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lastUpdateTimestamp_RepositoryItemTextEdit)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.resultsGridControl)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mainGridView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.resultsLayoutControlItem)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // layoutControl
+            // 
+            this.layoutControl.Controls.Add(this.resultsGridControl);
+            this.layoutControl.Controls.SetChildIndex(this.resultsGridControl, 0);
+            this.layoutControl.Controls.SetChildIndex(this.searchCriteriaPanelControl, 0);
+            // 
+            // resultsLayoutControlGroup
+            // 
+            this.resultsLayoutControlGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+            this.resultsLayoutControlItem});
+            // 
+            // searchCriteriaLayoutControl
+            // 
+            this.searchCriteriaLayoutControl.Controls.Add(this.description_LftbTextEdit);
+            this.searchCriteriaLayoutControl.Controls.Add(this.uncOrLocalFolder_LftbTextEdit);
+            this.searchCriteriaLayoutControl.Controls.Add(this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit);
+            // 
+            // searchCriteriaRootLayoutControlGroup
+            // 
+            this.searchCriteriaRootLayoutControlGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+            this.description_LayoutControlItem,
+            this.uncOrLocalFolder_LayoutControlItem,
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem});
+            this.searchCriteriaRootLayoutControlGroup.Size = new System.Drawing.Size(359, 374);
+            // 
+            // resultsBindingSource
+            // 
+            this.resultsBindingSource.DataSource = typeof(Belvevo.BelvevoFileArchive.BL.WatchedFolderList);
+            // 
+            // description_LftbTextEdit
+            // 
+            this.description_LftbTextEdit.Name = "description_LftbTextEdit";
+            this.description_LftbTextEdit.StyleController = this.searchCriteriaLayoutControl;
+            // 
+            // description_LayoutControlItem
+            // 
+            this.description_LayoutControlItem.Control = this.description_LftbTextEdit;
+            this.description_LayoutControlItem.Location = new System.Drawing.Point(0, 0);
+            this.description_LayoutControlItem.Name = "description_LayoutControlItem";
+            this.description_LayoutControlItem.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 5, 5, 5);
+            this.description_LayoutControlItem.Size = new System.Drawing.Size(357, 31);
+            this.description_LayoutControlItem.Spacing = new DevExpress.XtraLayout.Utils.Padding(0, 0, 0, 0);
+            this.description_LayoutControlItem.Text = "Description";
+            this.description_LayoutControlItem.TextSize = new System.Drawing.Size(99, 20);
+            this.description_LayoutControlItem.TextVisible = true;
+            // 
+            // uncOrLocalFolder_LftbTextEdit
+            // 
+            this.uncOrLocalFolder_LftbTextEdit.Name = "uncOrLocalFolder_LftbTextEdit";
+            this.uncOrLocalFolder_LftbTextEdit.StyleController = this.searchCriteriaLayoutControl;
+            // 
+            // uncOrLocalFolder_LayoutControlItem
+            // 
+            this.uncOrLocalFolder_LayoutControlItem.Control = this.uncOrLocalFolder_LftbTextEdit;
+            this.uncOrLocalFolder_LayoutControlItem.Location = new System.Drawing.Point(0, 31);
+            this.uncOrLocalFolder_LayoutControlItem.Name = "uncOrLocalFolder_LayoutControlItem";
+            this.uncOrLocalFolder_LayoutControlItem.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 5, 5, 5);
+            this.uncOrLocalFolder_LayoutControlItem.Size = new System.Drawing.Size(357, 31);
+            this.uncOrLocalFolder_LayoutControlItem.Spacing = new DevExpress.XtraLayout.Utils.Padding(0, 0, 0, 0);
+            this.uncOrLocalFolder_LayoutControlItem.Text = "Unc Or Local Folder";
+            this.uncOrLocalFolder_LayoutControlItem.TextSize = new System.Drawing.Size(99, 20);
+            this.uncOrLocalFolder_LayoutControlItem.TextVisible = true;
+            // 
+            // parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit
+            // 
+            this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.Name = "parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit";
+            this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
+            new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ObjectId", "Category Name", 48, DevExpress.Utils.FormatType.None, "", false, DevExpress.Utils.HorzAlignment.Near, DevExpress.Data.ColumnSortOrder.None),
+            new DevExpress.XtraEditors.Controls.LookUpColumnInfo("CategoryName", "Category Name", 40, DevExpress.Utils.FormatType.None, "", true, DevExpress.Utils.HorzAlignment.Near)});
+            this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.Properties.DataSource = typeof(Belvevo.BelvevoFileArchive.BL.ArchiveCategoryList);
+            this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.Properties.DisplayMember = "CategoryName";
+            this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.Properties.NullText = "";
+            this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.Properties.ValueMember = "ObjectId";
+            this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.StyleController = this.searchCriteriaLayoutControl;
+            // 
+            // parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem
+            // 
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem.Control = this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit;
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem.Location = new System.Drawing.Point(0, 62);
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem.Name = "parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem";
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 5, 5, 5);
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem.Size = new System.Drawing.Size(357, 31);
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem.Spacing = new DevExpress.XtraLayout.Utils.Padding(0, 0, 0, 0);
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem.Text = "Archive Category";
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem.TextSize = new System.Drawing.Size(99, 20);
+            this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem.TextVisible = true;
+            // 
+            // resultsGridControl
+            // 
+            this.resultsGridControl.DataSource = this.resultsBindingSource;
+            this.resultsGridControl.EmbeddedNavigator.Buttons.Append.Enabled = false;
+            this.resultsGridControl.EmbeddedNavigator.Buttons.Append.Visible = false;
+            this.resultsGridControl.EmbeddedNavigator.Buttons.CancelEdit.Enabled = false;
+            this.resultsGridControl.EmbeddedNavigator.Buttons.CancelEdit.Visible = false;
+            this.resultsGridControl.EmbeddedNavigator.Buttons.Edit.Enabled = false;
+            this.resultsGridControl.EmbeddedNavigator.Buttons.Edit.Visible = false;
+            this.resultsGridControl.EmbeddedNavigator.Buttons.EndEdit.Enabled = false;
+            this.resultsGridControl.EmbeddedNavigator.Buttons.EndEdit.Visible = false;
+            this.resultsGridControl.EmbeddedNavigator.Buttons.Remove.Enabled = false;
+            this.resultsGridControl.EmbeddedNavigator.Buttons.Remove.Visible = false;
+            this.resultsGridControl.EmbeddedNavigator.Name = "";
+            this.resultsGridControl.Location = new System.Drawing.Point(16, 38);
+            this.resultsGridControl.MainView = this.mainGridView;
+            this.resultsGridControl.Name = "resultsGridControl";
+            this.resultsGridControl.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.description_RepositoryItemMemoExEdit,
+            this.uncOrLocalFolder_RepositoryItemMemoExEdit,
+            this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit,
+            this.lastUpdateTimestamp_RepositoryItemTextEdit});
+            this.resultsGridControl.ShowOnlyPredefinedDetails = true;
+            this.resultsGridControl.Size = new System.Drawing.Size(0, 0);
+            this.resultsGridControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.mainGridView});
+            this.resultsGridControl.UseEmbeddedNavigator = true;
+            // 
+            // mainGridView
+            // 
+            this.mainGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.description_GridColumn,
+            this.uncOrLocalFolder_GridColumn,
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn,
+            this.lastUpdateTimestamp_GridColumn});
+            this.mainGridView.GridControl = this.resultsGridControl;
+            this.mainGridView.GroupFooterShowMode = DevExpress.XtraGrid.Views.Grid.GroupFooterShowMode.Hidden;
+            this.mainGridView.Name = "mainGridView";
+            this.mainGridView.OptionsBehavior.AutoPopulateColumns = false;
+            this.mainGridView.OptionsView.ColumnAutoWidth = false;
+            this.mainGridView.OptionsView.ShowAutoFilterRow = true;
+            this.mainGridView.OptionsView.ShowFilterPanelMode = DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode.ShowAlways;
+            // 
+            // description_GridColumn
+            // 
+            this.description_GridColumn.Caption = "Description";
+            this.description_GridColumn.ColumnEdit = this.description_RepositoryItemMemoExEdit;
+            this.description_GridColumn.FieldName = "Description";
+            this.description_GridColumn.MinWidth = 225;
+            this.description_GridColumn.Name = "description_GridColumn";
+            this.description_GridColumn.OptionsColumn.AllowEdit = false;
+            this.description_GridColumn.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.True;
+            this.description_GridColumn.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
+            this.description_GridColumn.OptionsColumn.ReadOnly = true;
+            this.description_GridColumn.Visible = true;
+            this.description_GridColumn.VisibleIndex = 2;
+            // 
+            // description_RepositoryItemMemoExEdit
+            // 
+            this.description_RepositoryItemMemoExEdit.AutoHeight = false;
+            this.description_RepositoryItemMemoExEdit.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.description_RepositoryItemMemoExEdit.Name = "description_RepositoryItemMemoExEdit";
+            this.description_RepositoryItemMemoExEdit.ShowIcon = false;
+            // 
+            // uncOrLocalFolder_GridColumn
+            // 
+            this.uncOrLocalFolder_GridColumn.Caption = "Unc Or Local Folder";
+            this.uncOrLocalFolder_GridColumn.ColumnEdit = this.uncOrLocalFolder_RepositoryItemMemoExEdit;
+            this.uncOrLocalFolder_GridColumn.FieldName = "UncOrLocalFolder";
+            this.uncOrLocalFolder_GridColumn.MinWidth = 225;
+            this.uncOrLocalFolder_GridColumn.Name = "uncOrLocalFolder_GridColumn";
+            this.uncOrLocalFolder_GridColumn.OptionsColumn.AllowEdit = false;
+            this.uncOrLocalFolder_GridColumn.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.True;
+            this.uncOrLocalFolder_GridColumn.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
+            this.uncOrLocalFolder_GridColumn.OptionsColumn.ReadOnly = true;
+            this.uncOrLocalFolder_GridColumn.Visible = true;
+            this.uncOrLocalFolder_GridColumn.VisibleIndex = 3;
+            // 
+            // uncOrLocalFolder_RepositoryItemMemoExEdit
+            // 
+            this.uncOrLocalFolder_RepositoryItemMemoExEdit.AutoHeight = false;
+            this.uncOrLocalFolder_RepositoryItemMemoExEdit.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.uncOrLocalFolder_RepositoryItemMemoExEdit.Name = "uncOrLocalFolder_RepositoryItemMemoExEdit";
+            this.uncOrLocalFolder_RepositoryItemMemoExEdit.ShowIcon = false;
+            // 
+            // parentRelatedArchiveCategoryEntityObjectId_GridColumn
+            // 
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.Caption = "Archive Category";
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.ColumnEdit = this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit;
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.FieldName = "ParentRelatedArchiveCategoryEntityObjectId_DBObjectValue";
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.MinWidth = 75;
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.Name = "parentRelatedArchiveCategoryEntityObjectId_GridColumn";
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.OptionsColumn.AllowEdit = false;
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.True;
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.OptionsColumn.ReadOnly = true;
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.Visible = true;
+            this.parentRelatedArchiveCategoryEntityObjectId_GridColumn.VisibleIndex = 4;
+            // 
+            // parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit
+            // 
+            this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit.AutoHeight = false;
+            this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
+            new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ObjectId", "Category Name", 48, DevExpress.Utils.FormatType.None, "", false, DevExpress.Utils.HorzAlignment.Near, DevExpress.Data.ColumnSortOrder.None),
+            new DevExpress.XtraEditors.Controls.LookUpColumnInfo("CategoryName", "Category Name", 40, DevExpress.Utils.FormatType.None, "", true, DevExpress.Utils.HorzAlignment.Near)});
+            this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit.DataSource = typeof(Belvevo.BelvevoFileArchive.BL.ArchiveCategoryList);
+            this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit.DisplayMember = "CategoryName";
+            this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit.Name = "parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit";
+            this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit.NullText = "NULL";
+            this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit.ValueMember = "ObjectId";
+            // 
+            // lastUpdateTimestamp_GridColumn
+            // 
+            this.lastUpdateTimestamp_GridColumn.Caption = "Last Updated";
+            this.lastUpdateTimestamp_GridColumn.ColumnEdit = this.lastUpdateTimestamp_RepositoryItemTextEdit;
+            this.lastUpdateTimestamp_GridColumn.FieldName = "LastUpdateTimestamp";
+            this.lastUpdateTimestamp_GridColumn.MinWidth = 75;
+            this.lastUpdateTimestamp_GridColumn.Name = "lastUpdateTimestamp_GridColumn";
+            this.lastUpdateTimestamp_GridColumn.OptionsColumn.AllowEdit = false;
+            this.lastUpdateTimestamp_GridColumn.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.True;
+            this.lastUpdateTimestamp_GridColumn.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
+            this.lastUpdateTimestamp_GridColumn.OptionsColumn.ReadOnly = true;
+            this.lastUpdateTimestamp_GridColumn.Visible = true;
+            this.lastUpdateTimestamp_GridColumn.VisibleIndex = 9995;
+            // 
+            // lastUpdateTimestamp_RepositoryItemTextEdit
+            // 
+            this.lastUpdateTimestamp_RepositoryItemTextEdit.AutoHeight = false;
+            this.lastUpdateTimestamp_RepositoryItemTextEdit.Name = "lastUpdateTimestamp_RepositoryItemTextEdit";
+            // 
+            // resultsLayoutControlItem
+            // 
+            this.resultsLayoutControlItem.Control = this.resultsGridControl;
+            this.resultsLayoutControlItem.Location = new System.Drawing.Point(0, 0);
+            this.resultsLayoutControlItem.Name = "resultsLayoutControlItem";
+            this.resultsLayoutControlItem.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 5, 5, 5);
+            this.resultsLayoutControlItem.Size = new System.Drawing.Size(377, 255);
+            this.resultsLayoutControlItem.Spacing = new DevExpress.XtraLayout.Utils.Padding(0, 0, 0, 0);
+            this.resultsLayoutControlItem.Text = "resultsLayoutControlItem";
+            this.resultsLayoutControlItem.TextSize = new System.Drawing.Size(99, 20);
+            this.resultsLayoutControlItem.TextToControlDistance = 0;
+            this.resultsLayoutControlItem.TextVisible = false;
+            // 
+            // BaseWatchedFolderSearchControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.Name = "BaseWatchedFolderSearchControl";
+            this.Text = "WatchedFolderSearchControl";
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).EndInit();
+            this.layoutControl.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.rootLayoutControlGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabbedControlGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.searchCriteriaLayoutControlGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.resultsLayoutControlGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.resultsBindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.searchCriteriaPanelControl)).EndInit();
+            this.searchCriteriaPanelControl.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.searchCriteriaLayoutControlItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.searchCriteriaLayoutControl)).EndInit();
+            this.searchCriteriaLayoutControl.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.searchCriteriaRootLayoutControlGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.description_LftbTextEdit.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.description_LayoutControlItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.description_RepositoryItemMemoExEdit)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.uncOrLocalFolder_LftbTextEdit.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.uncOrLocalFolder_LayoutControlItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.uncOrLocalFolder_RepositoryItemMemoExEdit)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lastUpdateTimestamp_RepositoryItemTextEdit)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.resultsGridControl)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mainGridView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.resultsLayoutControlItem)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+
+		#region Field Declarations
+		private System.ComponentModel.IContainer components = null;
+		public DevExpress.XtraGrid.GridControl resultsGridControl;
+		public DevExpress.XtraGrid.Views.Grid.GridView mainGridView;
+		public DevExpress.XtraLayout.LayoutControlItem resultsLayoutControlItem;
+		public DevExpress.XtraEditors.TextEdit description_LftbTextEdit;
+		public DevExpress.XtraLayout.LayoutControlItem description_LayoutControlItem;
+		public DevExpress.XtraGrid.Columns.GridColumn description_GridColumn;
+		public DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit description_RepositoryItemMemoExEdit;
+		public DevExpress.XtraEditors.TextEdit uncOrLocalFolder_LftbTextEdit;
+		public DevExpress.XtraLayout.LayoutControlItem uncOrLocalFolder_LayoutControlItem;
+		public DevExpress.XtraGrid.Columns.GridColumn uncOrLocalFolder_GridColumn;
+		public DevExpress.XtraEditors.Repository.RepositoryItemMemoExEdit uncOrLocalFolder_RepositoryItemMemoExEdit;
+		public DevExpress.XtraEditors.LookUpEdit parentRelatedArchiveCategoryEntityObjectId_LfcbLookupEdit;
+		public DevExpress.XtraLayout.LayoutControlItem parentRelatedArchiveCategoryEntityObjectId_LayoutControlItem;
+		public DevExpress.XtraGrid.Columns.GridColumn parentRelatedArchiveCategoryEntityObjectId_GridColumn;
+		public DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit parentRelatedArchiveCategoryEntityObjectId_RepositoryItemLookUpEdit;
+		public DevExpress.XtraGrid.Columns.GridColumn lastUpdateTimestamp_GridColumn;
+		public DevExpress.XtraEditors.Repository.RepositoryItemTextEdit lastUpdateTimestamp_RepositoryItemTextEdit;
+		#endregion
+    }
+}
