@@ -274,7 +274,7 @@ namespace Belvevo.BelvevoFileArchive.BL
 		/// </summary>
 		public virtual void Find(ActivityLogIdentifier objectId, bool append)
 		{
-			ActivityLog activityLog = Repository.GetActivityLog(objectId);
+			ActivityLog activityLog = (ActivityLog)Repository.GetActivityLog(objectId);
 
 			if (append)
 			{

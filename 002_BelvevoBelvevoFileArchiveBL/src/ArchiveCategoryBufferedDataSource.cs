@@ -274,7 +274,7 @@ namespace Belvevo.BelvevoFileArchive.BL
 		/// </summary>
 		public virtual void Find(ArchiveCategoryIdentifier objectId, bool append)
 		{
-			ArchiveCategory archiveCategory = Repository.GetArchiveCategory(objectId);
+			ArchiveCategory archiveCategory = (ArchiveCategory)Repository.GetArchiveCategory(objectId);
 
 			if (append)
 			{

@@ -2,7 +2,6 @@ namespace Belvevo.BelvevoFileArchive.BL
 {
 	using System.ComponentModel;
 	using System.Data.SqlClient;
-	using Belvevo.BelvevoFileArchive.Common;
 
 	using Belvevo.BelvevoFileArchive.DAL;
 

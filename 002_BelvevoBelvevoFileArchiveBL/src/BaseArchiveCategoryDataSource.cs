@@ -247,11 +247,11 @@ namespace Belvevo.BelvevoFileArchive.BL
     public virtual ArchiveCategoryIdentifier Insert(
       ArchiveCategory archiveCategory )
     {
-      // Only an object whose ObjectStatus is NewObject is accepted. Sync copies its fields onto a
+      // Only an object whose ObjectStatus is New is accepted. Sync copies its fields onto a
       // new factory object, so only the fields Sync copies (here CategoryName) reach
       // SaveArchiveCategory. The returned identifier is read from that new object after the save,
       // not from the caller's object.
-      if ( !( archiveCategory.ObjectStatus == ObjectStatus.NewObject ) )
+      if ( !( archiveCategory.ObjectStatus == ObjectStatus.New ) )
         throw new InvalidOperationException( "Only new entity objects can be added." );
 
       // Create a target entity object ...

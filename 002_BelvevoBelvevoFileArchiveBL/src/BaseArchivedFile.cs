@@ -257,8 +257,8 @@ namespace Belvevo.BelvevoFileArchive.BL {
                     // the exception is rethrown, so callers see the changed status as well as the
                     // error.
                     switch (ex.Collision.CollisionType) {
-                        case CollisionType.CollisionDelete: ObjectStatus = ObjectStatus.Nonexistent; break;
-                        case CollisionType.CollisionAlter: ObjectStatus = ObjectStatus.Undefined; break;
+                        case CollisionType.Delete: ObjectStatus = ObjectStatus.Deleted; break;
+                        case CollisionType.Update: ObjectStatus = ObjectStatus.Outdated; break;
                     }
                     throw;
                 }

@@ -12,7 +12,6 @@ namespace Belvevo.BelvevoFileArchive.BL
 	using System.Web;
 	using System.Web.SessionState;
 	using System.Web.UI;
-	using Belvevo.BelvevoFileArchive.Common;
 
 	using Belvevo.BelvevoFileArchive.DAL;
 
@@ -166,7 +165,7 @@ namespace Belvevo.BelvevoFileArchive.BL
 		{
 			// Select returns a new list that holds the same entity objects, so edits to its items
 			// change the cache. Marked entries are left out but stay cached until Commit.
-			ArchivedFileList archivedFileList = (ArchivedFileList) Global.ClassFactory.GetEntityListObject(EntityClass.ArchivedFileEntity);
+			ArchivedFileList archivedFileList = (ArchivedFileList) Global.ClassFactory.GetEntityListObject(EntityClass.ArchivedFile);
 
 			foreach (ArchivedFile archivedFile in this.archivedFileList)
 				if (!archivedFile.MarkedForDeletion)
@@ -191,7 +190,7 @@ namespace Belvevo.BelvevoFileArchive.BL
         [DataObjectMethod(DataObjectMethodType.Select, false)]
         public virtual ArchivedFileList Select(ArchivedFileIdentifier objectId)
         {
-            ArchivedFileList archivedFileList = (ArchivedFileList)Global.ClassFactory.GetEntityListObject(EntityClass.ArchivedFileEntity);
+            ArchivedFileList archivedFileList = (ArchivedFileList)Global.ClassFactory.GetEntityListObject(EntityClass.ArchivedFile);
 
 			foreach (ArchivedFile archivedFile in this.archivedFileList)
                 if (!archivedFile.MarkedForDeletion && archivedFile.ObjectId == objectId)
@@ -219,7 +218,7 @@ namespace Belvevo.BelvevoFileArchive.BL
         [DataObjectMethod(DataObjectMethodType.Insert, true)]
         public virtual Guid Insert(ArchivedFile archivedFile)
 		{
-            ArchivedFile newArchivedFile = (ArchivedFile) Global.ClassFactory.GetEntityObject(EntityClass.ArchivedFileEntity);
+            ArchivedFile newArchivedFile = (ArchivedFile) Global.ClassFactory.GetEntityObject(EntityClass.ArchivedFile);
             // The caller's instance Guid is kept, so IndexOf can find the new entry and the
             // returned Guid matches the caller's.
             newArchivedFile.ObjectInstanceId = archivedFile.ObjectInstanceId;
@@ -244,7 +243,7 @@ namespace Belvevo.BelvevoFileArchive.BL
 		{
 			// A blank factory entity is passed on, so its own instance Guid becomes the new
 			// entry's Guid.
-			return Insert((ArchivedFile) Global.ClassFactory.GetEntityObject(EntityClass.ArchivedFileEntity));
+			return Insert((ArchivedFile) Global.ClassFactory.GetEntityObject(EntityClass.ArchivedFile));
         }
 
 		/// <summary>
@@ -332,7 +331,7 @@ namespace Belvevo.BelvevoFileArchive.BL
 			{
 				// A fresh list replaces the field. A list obtained earlier from ArchivedFileList
 				// no longer follows later changes.
-				this.archivedFileList = (ArchivedFileList) Global.ClassFactory.GetEntityListObject(EntityClass.ArchivedFileEntity);
+				this.archivedFileList = (ArchivedFileList) Global.ClassFactory.GetEntityListObject(EntityClass.ArchivedFile);
 				this.archivedFileList.Add(archivedFile);
 			}
 		}

@@ -247,10 +247,10 @@ namespace Belvevo.BelvevoFileArchive.BL
     public virtual ArchivedFileIdentifier Insert(
       ArchivedFile archivedFile )
     {
-      // Only an object whose ObjectStatus is NewObject is accepted. Sync copies its fields onto a
+      // Only an object whose ObjectStatus is New is accepted. Sync copies its fields onto a
       // new factory object, so only the two parent ids, Description and FileAttachment reach
       // SaveArchivedFile. The returned identifier is read from that new object after the save.
-      if ( !( archivedFile.ObjectStatus == ObjectStatus.NewObject ) )
+      if ( !( archivedFile.ObjectStatus == ObjectStatus.New ) )
         throw new InvalidOperationException( "Only new entity objects can be added." );
 
       // Create a target entity object ...

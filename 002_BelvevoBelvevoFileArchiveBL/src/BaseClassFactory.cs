@@ -35,11 +35,6 @@ namespace Belvevo.BelvevoFileArchive.BL
       return iDALRepository;
     }
 
-    public virtual BL.Repository GetRepository()
-    {
-      return new BL.Repository(); ;
-    }
-
     public virtual IEntityObject GetEntityObject(EntityClass entityClass)
     {
       return GetEntityObject(entityClass, System.Guid.NewGuid());

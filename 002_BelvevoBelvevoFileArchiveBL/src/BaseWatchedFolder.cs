@@ -567,10 +567,10 @@ namespace Belvevo.BelvevoFileArchive.BL {
     #region ChildRelatedArchivedFileList
 
     /// <summary>
-    /// The status moves from Unloaded to PartiallyLoaded or FullyLoaded, and only
-    /// UnloadChildRelatedArchivedFileList sets it back to Unloaded.
+    /// The status moves from NotLoaded to ModifiedInMemoryOnly or Loaded, and only
+    /// UnloadChildRelatedArchivedFileList sets it back to NotLoaded.
     /// </summary>
-    private LoadStatus childRelatedArchivedFileListLoadStatus = LoadStatus.Unloaded;
+    private LoadStatus childRelatedArchivedFileListLoadStatus = LoadStatus.NotLoaded;
 
     private ArchivedFileList childRelatedArchivedFileList = null;
 
@@ -596,7 +596,7 @@ namespace Belvevo.BelvevoFileArchive.BL {
       get
       {
         // The first read triggers a full load; after that the list is returned as it is.
-        if (childRelatedArchivedFileListLoadStatus == LoadStatus.Unloaded) LoadChildRelatedArchivedFileList();
+        if (childRelatedArchivedFileListLoadStatus == LoadStatus.NotLoaded) LoadChildRelatedArchivedFileList();
         return childRelatedArchivedFileList;
       }
     }
@@ -621,16 +621,16 @@ namespace Belvevo.BelvevoFileArchive.BL {
     /// </summary>
     public ArchivedFileList LoadChildRelatedArchivedFileList(ArchivedFile archivedFile)
     {
-      if (childRelatedArchivedFileListLoadStatus == LoadStatus.Unloaded)
+      if (childRelatedArchivedFileListLoadStatus == LoadStatus.NotLoaded)
       {
         // The list is created empty here. A folder without an ObjectId cannot have stored
         // children, so it counts as fully loaded. A saved folder is only partially loaded, so a
         // later full load still queries the database.
         SetupChildRelatedArchivedFileList(null);
         if (ObjectId != null)
-          childRelatedArchivedFileListLoadStatus = LoadStatus.PartiallyLoaded;
+          childRelatedArchivedFileListLoadStatus = LoadStatus.ModifiedInMemoryOnly;
         else
-          childRelatedArchivedFileListLoadStatus = LoadStatus.FullyLoaded;
+          childRelatedArchivedFileListLoadStatus = LoadStatus.Loaded;
       }
 
       if (archivedFile != null)
@@ -672,7 +672,7 @@ namespace Belvevo.BelvevoFileArchive.BL {
     /// </summary>
     public ArchivedFileList LoadChildRelatedArchivedFileList()
     {
-      if (childRelatedArchivedFileListLoadStatus == LoadStatus.PartiallyLoaded)
+      if (childRelatedArchivedFileListLoadStatus == LoadStatus.ModifiedInMemoryOnly)
       {
         if (ObjectId != null)
         {
@@ -703,7 +703,7 @@ namespace Belvevo.BelvevoFileArchive.BL {
           }
         }
       }
-      else if (childRelatedArchivedFileListLoadStatus == LoadStatus.Unloaded)
+      else if (childRelatedArchivedFileListLoadStatus == LoadStatus.NotLoaded)
       {
         if (ObjectId != null)
         {
@@ -721,7 +721,7 @@ namespace Belvevo.BelvevoFileArchive.BL {
 
       // This is set on every path, including when the list was already full. A partially loaded
       // folder with no ObjectId ends up fully loaded with only its in-memory items.
-      childRelatedArchivedFileListLoadStatus = LoadStatus.FullyLoaded;
+      childRelatedArchivedFileListLoadStatus = LoadStatus.Loaded;
       return childRelatedArchivedFileList;
     }
 
@@ -754,7 +754,7 @@ namespace Belvevo.BelvevoFileArchive.BL {
         childRelatedArchivedFileList.Parent = null;
 
       childRelatedArchivedFileList = null;
-      this.childRelatedArchivedFileListLoadStatus = LoadStatus.Unloaded;
+      this.childRelatedArchivedFileListLoadStatus = LoadStatus.NotLoaded;
     }
 
     /// <summary>
