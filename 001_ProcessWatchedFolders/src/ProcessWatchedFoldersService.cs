@@ -251,13 +251,13 @@ namespace ProcessWatchedFolders
                 {
                     // reduce the path down to just a filename
                     string nameUpper = name.ToUpper();
-                    // Keeps the characters after the last backslash, upper-cased. For example,
-                    // "C:\In\Report.pdf" becomes "REPORT.PDF", and that is the stored description
-                    // and attachment name.
+                    // Keeps the characters after the last backslash or directory separator,
+                    // upper-cased. For example, "C:\In\Report.pdf" becomes "REPORT.PDF", and that
+                    // is the stored description and attachment name.
                     string nameFinal = "";
                     for (int n = nameUpper.Length - 1; n >= 0; n--)
                     {
-                        if (nameUpper[n].ToString() == "\\")
+                        if (nameUpper[n].ToString() == "\\" || nameUpper[n] == Path.DirectorySeparatorChar)
                         {
                             break;
                         }
