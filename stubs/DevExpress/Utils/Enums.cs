@@ -10,7 +10,7 @@ namespace DevExpress.Utils
         False
     }
 
-    /// <summary>When a grid cell editor opens: Default = on a keystroke or F2, MouseUp = at once on a click.</summary>
+    /// <summary>When a grid cell editor opens: Default = on a keystroke or F2; MouseUp = also on a click on the current cell.</summary>
     public enum EditorShowMode
     {
         Default,
