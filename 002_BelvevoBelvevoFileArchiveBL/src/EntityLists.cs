@@ -23,6 +23,18 @@ namespace Belvevo.BelvevoFileArchive.BL
             get { return collectionName; }
             set { collectionName = value; }
         }
+
+        /// <summary>
+        /// Adds a new empty item, committed at once when commit is true: pick lists add such
+        /// an item with AddNew(true) as the blank row that stands for no value.
+        /// </summary>
+        public T AddNew(bool commit)
+        {
+            T item = AddNew();
+            if (commit)
+                EndNew(IndexOf(item));
+            return item;
+        }
     }
 
     public class ActivityLogList : EntityList<ActivityLog>, IActivityLogList

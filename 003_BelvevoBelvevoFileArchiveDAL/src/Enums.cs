@@ -101,7 +101,8 @@ namespace Belvevo.BelvevoFileArchive.DAL
     public enum ArchivedFilePropertyName
     {
         ArchiveCategoryId,
-        WatchedFolderEntityObjectId
+        WatchedFolderEntityObjectId,
+        Description
     }
 
     /// <summary>

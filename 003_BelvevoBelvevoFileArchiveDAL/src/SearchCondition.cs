@@ -74,6 +74,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
             switch (propertyName)
             {
                 case ArchivedFilePropertyName.ArchiveCategoryId: return Append("archive_category_id", expressionOperator, value);
+                case ArchivedFilePropertyName.Description: return Append("description", expressionOperator, value);
                 default: return Append("watched_folder_id", expressionOperator, value);
             }
         }

@@ -131,7 +131,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchControls
             { 
                 if (!sc.IsNullCondition())
                     sc.AppendOperator(SearchConditionOperator.And);
-                sc.AppendSearchCondition(WatchedFolderPropertyName.ParentRelatedArchiveCategoryEntityObjectId, SearchConditionExpressionOperator.Equal, filterValue);
+                sc.AppendSearchCondition(WatchedFolderPropertyName.WatchedFolderArchiveCategoryId, SearchConditionExpressionOperator.Equal, filterValue);
             }}
             
             SortSpecification sortSpec = this.SortSpecification;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
 using WinPL = Belvevo.BelvevoFileArchive.WinPL;
-using PL = Belvevo.BelvevoFileArchive.PL;
 using BL = Belvevo.BelvevoFileArchive.BL;
 
 namespace Belvevo.BelvevoFileArchive.WinPL.SearchForms

@@ -143,6 +143,13 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Writes a value the user changed to its bindings now, as leaving the editor does.</summary>
+        public bool DoValidate()
+        {
+            WriteEditValueBindings();
+            return true;
+        }
+
         /// <summary>Pushes a value the user changed to the data source of its EditValue bindings (on leaving).</summary>
         protected void WriteEditValueBindings()
         {

@@ -566,7 +566,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchiveCategoryPanels
 
       if ( parentRelatedWatchedFolderEntityObjectId_LcbEntityLookupEdit != null )
       {
-        parentRelatedWatchedFolderEntityObjectId_LcbEntityLookupEdit_Lookup = Belvevo.BelvevoFileArchive.BL.Global.ClassFactory.GetDALRepository().FindWatchedFolder( -1, null );
+        parentRelatedWatchedFolderEntityObjectId_LcbEntityLookupEdit_Lookup = (Belvevo.BelvevoFileArchive.BL.WatchedFolderList)Belvevo.BelvevoFileArchive.BL.Global.ClassFactory.GetDALRepository().FindWatchedFolder( -1, null );
         parentRelatedWatchedFolderEntityObjectId_LcbEntityLookupEdit_Lookup.AddNew( true );
         parentRelatedWatchedFolderEntityObjectId_LcbEntityLookupEdit.Properties.DataSource = parentRelatedWatchedFolderEntityObjectId_LcbEntityLookupEdit_Lookup;
         parentRelatedWatchedFolderEntityObjectId_LcbEntityLookupEdit.DataBindings[ "EditValue" ].ReadValue();
@@ -574,7 +574,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchiveCategoryPanels
 
       if ( parentRelatedWatchedFolderEntityObjectId_RepositoryItemEntityLookUpEdit != null )
       {
-        parentRelatedWatchedFolderEntityObjectId_RepositoryItemEntityLookUpEdit_Lookup = Belvevo.BelvevoFileArchive.BL.Global.ClassFactory.GetDALRepository().FindWatchedFolder( -1, null );
+        parentRelatedWatchedFolderEntityObjectId_RepositoryItemEntityLookUpEdit_Lookup = (Belvevo.BelvevoFileArchive.BL.WatchedFolderList)Belvevo.BelvevoFileArchive.BL.Global.ClassFactory.GetDALRepository().FindWatchedFolder( -1, null );
         parentRelatedWatchedFolderEntityObjectId_RepositoryItemEntityLookUpEdit.DataSource = parentRelatedWatchedFolderEntityObjectId_RepositoryItemEntityLookUpEdit_Lookup;
       }
     }

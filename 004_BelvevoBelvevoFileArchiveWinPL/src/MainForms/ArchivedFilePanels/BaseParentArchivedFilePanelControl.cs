@@ -595,7 +595,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchivedFilePanels
 		/// </summary>
 		public override Belvevo.BelvevoFileArchive.DAL.EntityClass EntityClass
 		{
-			get { return Belvevo.BelvevoFileArchive.DAL.EntityClass.ParentArchivedFile; }
+			get { return Belvevo.BelvevoFileArchive.DAL.EntityClass.ArchivedFile; }
 		}
 		/// <summary>
 		/// Gets cardinality.

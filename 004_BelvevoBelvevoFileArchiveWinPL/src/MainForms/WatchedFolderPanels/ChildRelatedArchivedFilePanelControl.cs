@@ -3,8 +3,6 @@ using System.ComponentModel;
 
 using DevExpress.XtraGrid;
 
-using SharedData = Belvevo.BelvevoFileArchive.WinPL.SharedData;
-
 namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.WatchedFolderPanels
 {
 	/// <summary>

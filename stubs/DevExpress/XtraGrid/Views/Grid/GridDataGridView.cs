@@ -28,6 +28,44 @@ namespace DevExpress.XtraGrid.Views.Grid
             BackgroundColor = SystemColors.Window;
         }
 
+        private BindingSource boundSource;
+
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            if (boundSource != null)
+            {
+                boundSource.DataSourceChanged -= BoundSource_DataSourceChanged;
+            }
+            boundSource = DataSource as BindingSource;
+            if (boundSource != null)
+            {
+                boundSource.DataSourceChanged += BoundSource_DataSourceChanged;
+            }
+            base.OnDataSourceChanged(e);
+        }
+
+        // Mono's DataGridView finds each column's member only when bound (a list change just reloads the rows), so
+        // a BindingSource given another list (a design-time Type replaced by a real one) is bound again.
+        private void BoundSource_DataSourceChanged(object sender, EventArgs e)
+        {
+            object source = DataSource;
+            if (source != null && !IsDisposed)
+            {
+                DataSource = null;
+                DataSource = source;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && boundSource != null)
+            {
+                boundSource.DataSourceChanged -= BoundSource_DataSourceChanged;
+                boundSource = null;
+            }
+            base.Dispose(disposing);
+        }
+
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
         {
             base.OnColumnWidthChanged(e);

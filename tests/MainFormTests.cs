@@ -1,0 +1,420 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Belvevo.BelvevoFileArchive.BL;
+using Belvevo.BelvevoFileArchive.DAL;
+using Belvevo.BelvevoFileArchive.WinPL;
+using Belvevo.BelvevoFileArchive.WinPL.MainForms;
+using DevExpress.XtraEditors;
+using Xunit;
+using static Belvevo.BelvevoFileArchive.Tests.RepositoryTests;
+using WinPLPanelControl = Belvevo.BelvevoFileArchive.WinPL.PanelControl;
+
+namespace Belvevo.BelvevoFileArchive.Tests
+{
+    /// <summary>
+    /// The main forms opened on lists from the repository, as the main window opens them, and
+    /// driven through their editors, navigators and toolbars; the results checked in the database.
+    /// </summary>
+    public class MainFormTests
+    {
+        [Fact]
+        public void CategoryFormAppendsANamedCategoryAndSavesIt()
+        {
+            OnScreen(() =>
+            {
+                string name = Unique("category");
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), Repository().FindArchiveCategory(-1, null));
+                var panel = form.parentArchiveCategoryPanelControl;
+                Append(panel);
+                Type(panel.categoryName_LtbTextEdit, name);
+                Tool(panel, "Save");
+
+                Assert.Equal(name, Repository().GetArchiveCategory(form.SelectedItem.ObjectId.Value).CategoryName);
+                Assert.Equal(name, form.objectListListBox.GetItemText(form.objectListListBox.SelectedItem));
+            });
+        }
+
+        [Fact]
+        public void CategoryFormRenamesACategory()
+        {
+            OnScreen(() =>
+            {
+                ArchiveCategory category = NewCategory(Unique("category"));
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategory(category.CategoryName));
+                Type(form.parentArchiveCategoryPanelControl.categoryName_LtbTextEdit, category.CategoryName + " renamed");
+                Tool(form.parentArchiveCategoryPanelControl, "Save");
+
+                Assert.Equal(category.CategoryName + " renamed", Repository().GetArchiveCategory(category.ObjectId.Value).CategoryName);
+            });
+        }
+
+        [Fact]
+        public void CategoryFormDeletesACategory()
+        {
+            OnScreen(() =>
+            {
+                ArchiveCategory category = NewCategory(Unique("category"));
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategory(category.CategoryName));
+                Tool(form.parentArchiveCategoryPanelControl, "Delete");
+
+                Assert.Null(Repository().GetArchiveCategory(category.ObjectId.Value));
+                Assert.Equal(0, form.objectListListBox.Items.Count);
+            });
+        }
+
+        [Fact]
+        public void CategoryFormSavesAWatchedFolderAddedOnItsTabWithTheCategorysId()
+        {
+            OnScreen(() =>
+            {
+                ArchiveCategory category = NewCategory(Unique("category"));
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategory(category.CategoryName));
+                form.archiveCategory_XtraTabControl.SelectedTabPage = form.watchedFolder_XtraTabPage;
+                Pump();
+                var panel = form.childRelatedWatchedFolderPanelControl;
+                Append(panel);
+                Type(panel.description_LtbMemoEdit, "scanner");
+                Type(panel.uncOrLocalFolder_LtbMemoEdit, "/srv/scan");
+                Tool(panel, "Save");
+
+                WatchedFolder folder = (WatchedFolder)Repository().GetWatchedFolder(((WatchedFolder)panel.bindingSource.Current).ObjectId.Value);
+                Assert.Equal("/srv/scan", folder.UncOrLocalFolder);
+                Assert.Equal(category.ArchiveCategoryId, folder.ArchiveCategoryId);
+            });
+        }
+
+        [Fact]
+        public void CategoryFormShowsItsArchivedFilesReadOnly()
+        {
+            OnScreen(() =>
+            {
+                ArchivedFile file = NewFile(NewCategory(Unique("category")), null);
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategory(file.ParentRelatedArchiveCategoryEntityObject.CategoryName));
+                var panel = form.childRelatedArchivedFilePanelControl;
+                Append(panel);
+
+                Assert.Equal(new object[] { file.ObjectId }, panel.bindingSource.Cast<ArchivedFile>().Select(f => (object)f.ObjectId).ToArray());
+                Assert.True(panel.description_LtbMemoEdit.Properties.ReadOnly);
+                Assert.True(panel.description_GridColumn.OptionsColumn.ReadOnly);
+            });
+        }
+
+        [Fact]
+        public void EachViewModeShowsTheSameRows()
+        {
+            OnScreen(() =>
+            {
+                string name = Unique("category");
+                NewCategory(name + " a");
+                NewCategory(name + " b");
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), Repository().FindArchiveCategory(-1, new SearchCondition()
+                    .AppendSearchCondition(ArchiveCategoryPropertyName.CategoryName, SearchConditionExpressionOperator.Like, name + "%")));
+                var panel = form.parentArchiveCategoryPanelControl;
+                Tool(panel, "GridView");
+                string[] grid = Rows(panel.GridView, panel.categoryName_GridColumn);
+                Tool(panel, "CardView");
+                string[] cards = Rows(panel.CardView, panel.categoryName_GridColumn1);
+
+                Assert.Equal(new[] { name + " a", name + " b" }, grid.OrderBy(s => s).ToArray());
+                Assert.Equal(grid, cards);
+                Assert.Equal(grid, panel.bindingSource.Cast<ArchiveCategory>().Select(c => c.CategoryName).ToArray());
+            });
+        }
+
+        [Fact]
+        public void ACategorySavedWithABlankNameIsListedAsBlank()
+        {
+            OnScreen(() =>
+            {
+                ArchiveCategory category = NewCategory(Unique("category"));
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategory(category.CategoryName));
+                Type(form.parentArchiveCategoryPanelControl.categoryName_LtbTextEdit, "   ");
+                Tool(form.parentArchiveCategoryPanelControl, "Save");
+                Tool(form.parentArchiveCategoryPanelControl, "Refresh");
+
+                Assert.Equal("<blank>", form.objectListListBox.GetItemText(form.objectListListBox.Items[0]));
+                Repository().DeleteArchiveCategory(form.SelectedItem);
+            });
+        }
+
+        [Fact]
+        public void ArchivedFileFormSavesItsDescriptionAndTheCategoryAndFolderPickedInTheLookups()
+        {
+            OnScreen(() =>
+            {
+                ArchiveCategory category = NewCategory(Unique("category"));
+                WatchedFolder folder = NewFolder(category);
+                ArchivedFile file = NewFile(NewCategory(Unique("category")), null);
+                ArchivedFileMainForm form = Open(new ArchivedFileMainForm(), FindFile(file));
+                var panel = form.parentArchivedFilePanelControl;
+                Type(panel.description_LtbMemoEdit, "described");
+                Pick(panel.parentRelatedArchiveCategoryEntityObjectId_LcbEntityLookupEdit, category.ObjectId);
+                Pick(panel.parentRelatedWatchedFolderEntityObjectId_LcbEntityLookupEdit, folder.ObjectId);
+                Tool(panel, "Save");
+
+                ArchivedFile saved = (ArchivedFile)Repository().GetArchivedFile(file.ObjectId.Value);
+                Assert.Equal("described", saved.Description);
+                Assert.Equal(category.ArchiveCategoryId, saved.ArchiveCategoryId);
+                Assert.Equal(folder.WatchedFolderId, saved.WatchedFolderId);
+            });
+        }
+
+        [Fact]
+        public void ArchivedFileFormAttachesAFileAndSavesItBackToAFile()
+        {
+            string attached = Path.Combine(Path.GetTempPath(), Unique("attach").Replace(' ', '_') + ".txt");
+            string savedBack = attached + ".back";
+            File.WriteAllBytes(attached, new byte[] { 7, 8, 9 });
+            OnScreen(() =>
+            {
+                ArchivedFile file = NewFile(NewCategory(Unique("category")), null);
+                ArchivedFileMainForm form = Open(new ArchivedFileMainForm(), FindFile(file));
+                var edit = form.parentArchivedFilePanelControl.fileAttachment_FaeFileAttachmentEdit;
+                Assert.False(edit.Properties.Buttons.First(b => "Save".Equals(b.Tag)).Enabled);
+                ClickThroughFileDialog(edit, "Attach", attached);
+                Tool(form.parentArchivedFilePanelControl, "Save");
+
+                ArchivedFile saved = (ArchivedFile)Repository().GetArchivedFile(file.ObjectId.Value);
+                Assert.Equal(Path.GetFileName(attached), saved.FileAttachment.FileName);
+                Assert.Equal(new byte[] { 7, 8, 9 }, saved.FileAttachment.Data);
+
+                form = Open(new ArchivedFileMainForm(), FindFile(file));
+                ClickThroughFileDialog(form.parentArchivedFilePanelControl.fileAttachment_FaeFileAttachmentEdit, "Save", savedBack);
+            });
+            Assert.Equal(new byte[] { 7, 8, 9 }, File.ReadAllBytes(savedBack));
+            File.Delete(attached);
+            File.Delete(savedBack);
+        }
+
+        [Fact]
+        public void ArchivedFileFormDeletesAFile()
+        {
+            OnScreen(() =>
+            {
+                ArchivedFile file = NewFile(NewCategory(Unique("category")), null);
+                ArchivedFileMainForm form = Open(new ArchivedFileMainForm(), FindFile(file));
+                Tool(form.parentArchivedFilePanelControl, "Delete");
+
+                Assert.Null(Repository().GetArchivedFile(file.ObjectId.Value));
+            });
+        }
+
+        [Fact]
+        public void WatchedFolderFormSavesPathDescriptionAndPickedCategoryAndShowsItsFiles()
+        {
+            OnScreen(() =>
+            {
+                ArchiveCategory category = NewCategory(Unique("category"));
+                WatchedFolder folder = NewFolder(NewCategory(Unique("category")));
+                ArchivedFile file = NewFile(category, folder);
+                WatchedFolderMainForm form = Open(new WatchedFolderMainForm(), Repository().FindWatchedFolder(-1, new SearchCondition()
+                    .AppendSearchCondition(WatchedFolderPropertyName.UncOrLocalFolder, SearchConditionExpressionOperator.Equal, folder.UncOrLocalFolder)));
+                var panel = form.parentWatchedFolderPanelControl;
+                Type(panel.uncOrLocalFolder_LtbMemoEdit, folder.UncOrLocalFolder + "/moved");
+                Type(panel.description_LtbMemoEdit, "moved");
+                Pick(panel.parentRelatedArchiveCategoryEntityObjectId_LcbEntityLookupEdit, category.ObjectId);
+                Tool(panel, "Save");
+
+                WatchedFolder saved = (WatchedFolder)Repository().GetWatchedFolder(folder.ObjectId.Value);
+                Assert.Equal(folder.UncOrLocalFolder + "/moved", saved.UncOrLocalFolder);
+                Assert.Equal("moved", saved.Description);
+                Assert.Equal(category.ArchiveCategoryId, saved.ArchiveCategoryId);
+                Assert.Equal(new object[] { file.ObjectId },
+                    form.childRelatedArchivedFilePanelControl.bindingSource.Cast<ArchivedFile>().Select(f => (object)f.ObjectId).ToArray());
+            });
+        }
+
+        [Fact]
+        public void ActivityLogFormBrowsesEditsAndSaves()
+        {
+            OnScreen(() =>
+            {
+                string type = Unique("type");
+                ActivityLog first = NewLog(type), second = NewLog(type);
+                ActivityLogMainForm form = Open(new ActivityLogMainForm(), Repository().FindActivityLog(-1, new SearchCondition()
+                    .AppendSearchCondition(ActivityLogPropertyName.ActivityType, SearchConditionExpressionOperator.Equal, type)));
+                var panel = form.parentActivityLogPanelControl;
+                panel.dataNavigator.PerformClick(panel.dataNavigator.Buttons.Next);
+                Pump();
+                ActivityLog shown = (ActivityLog)panel.bindingSource.Current;
+                Assert.Equal(1, form.objectListListBox.SelectedIndex);
+                Type(panel.activityDetails_LtbMemoEdit, "edited");
+                Tool(panel, "Save");
+
+                Assert.Equal("edited", ((ActivityLog)Repository().GetActivityLog(shown.ObjectId.Value)).ActivityDetails);
+                Assert.Contains(shown.ObjectId, new[] { first.ObjectId, second.ObjectId });
+            });
+        }
+
+        private static IEntityList FindCategory(string name)
+        {
+            return Repository().FindArchiveCategory(-1, new SearchCondition()
+                .AppendSearchCondition(ArchiveCategoryPropertyName.CategoryName, SearchConditionExpressionOperator.Equal, name));
+        }
+
+        private static IEntityList FindFile(ArchivedFile file)
+        {
+            IEntityList list = Global.ClassFactory.GetEntityListObject(EntityClass.ArchivedFile);
+            list.Add(Repository().GetArchivedFile(file.ObjectId.Value));
+            return list;
+        }
+
+        private static WatchedFolder NewFolder(ArchiveCategory category)
+        {
+            WatchedFolder folder = category.ChildRelatedWatchedFolderList.AddNew();
+            folder.UncOrLocalFolder = "/srv/" + Unique("in").Replace(' ', '_');
+            folder.Description = Unique("folder");
+            Repository().SaveWatchedFolder(folder);
+            return folder;
+        }
+
+        private static ArchivedFile NewFile(ArchiveCategory category, WatchedFolder folder)
+        {
+            ArchivedFile file = category.ChildRelatedArchivedFileList.AddNew();
+            file.Description = Unique("scan");
+            if (folder != null)
+            {
+                folder.ChildRelatedArchivedFileList.Add(file);
+            }
+            Repository().SaveArchivedFile(file);
+            return file;
+        }
+
+        private static ActivityLog NewLog(string type)
+        {
+            ActivityLog log = (ActivityLog)Global.ClassFactory.GetEntityObject(EntityClass.ActivityLog);
+            log.ActivityType = type;
+            Repository().SaveActivityLog(log);
+            return log;
+        }
+
+        /// <summary>Gives the form its list as the main window does, and shows it.</summary>
+        private static T Open<T>(T form, IEntityList list) where T : EntityMainForm
+        {
+            form.rootPanelControl.bindingSource.DataSource = list;
+            form.Show();
+            Pump();
+            return form;
+        }
+
+        /// <summary>Runs the form code on an STA thread, as a WinForms program does, closing its forms after.</summary>
+        private static void OnScreen(Action action)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception exception)
+                {
+                    failure = exception;
+                }
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    form.Close();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+            {
+                throw new Exception(failure.Message, failure);
+            }
+        }
+
+        private static void Pump()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private static void Append(EntityPanelControl panel)
+        {
+            panel.dataNavigator.PerformClick(panel.dataNavigator.Buttons.Append);
+            Pump();
+        }
+
+        /// <summary>Types into the editor's text box.</summary>
+        private static void Type(TextEdit edit, string text)
+        {
+            TextBox box = edit.Controls.OfType<TextBox>().First();
+            box.Focus();
+            box.Text = text;
+            Pump();
+        }
+
+        /// <summary>Picks the row of the lookup's list whose ObjectId is objectId, as a user does in its drop-down.</summary>
+        private static void Pick(LookUpEdit edit, object objectId)
+        {
+            ComboBox combo = edit.Controls.OfType<ComboBox>().First();
+            IList rows = (IList)edit.Properties.DataSource;
+            combo.Focus();
+            combo.SelectedIndex = rows.Cast<object>().ToList().FindIndex(row => objectId.Equals(row.GetType().GetProperty("ObjectId").GetValue(row)));
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
+            Pump();
+        }
+
+        /// <summary>Clicks the panel's toolbar button with that tag.</summary>
+        private static void Tool(WinPLPanelControl panel, string tag)
+        {
+            ToolBarButton button = panel.toolBar.Buttons.Cast<ToolBarButton>().First(b => tag.Equals(b.Tag));
+            typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(panel.toolBar, new object[] { new ToolBarButtonClickEventArgs(button) });
+            Pump();
+        }
+
+        private static string[] Rows(DevExpress.XtraGrid.Views.Base.ColumnView view, DevExpress.XtraGrid.Columns.GridColumn column)
+        {
+            Pump();
+            return Enumerable.Range(0, view.RowCount).Select(row => (string)view.GetRowCellValue(row, column)).ToArray();
+        }
+
+        /// <summary>
+        /// Clicks the editor's button and, in the file dialog it opens, types the path and
+        /// presses the dialog's Open or Save button.
+        /// </summary>
+        private static void ClickThroughFileDialog(ButtonEdit edit, string tag, string path)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is EntityMainForm) && f.Visible);
+                if (dialog == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                ComboBox fileName = Descendants(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                fileName.Text = path;
+                Descendants(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == (tag == "Attach" ? "Open" : "Save")).PerformClick();
+            };
+            timer.Start();
+            edit.PerformClick(edit.Properties.Buttons.First(b => tag.Equals(b.Tag)));
+            Pump();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Descendants(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+    }
+}
