@@ -257,14 +257,14 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 .AppendSearchCondition(ArchiveCategoryPropertyName.CategoryName, SearchConditionExpressionOperator.Equal, name));
         }
 
-        private static IEntityList FindFile(ArchivedFile file)
+        internal static IEntityList FindFile(ArchivedFile file)
         {
             IEntityList list = Global.ClassFactory.GetEntityListObject(EntityClass.ArchivedFile);
             list.Add(Repository().GetArchivedFile(file.ObjectId.Value));
             return list;
         }
 
-        private static WatchedFolder NewFolder(ArchiveCategory category)
+        internal static WatchedFolder NewFolder(ArchiveCategory category)
         {
             WatchedFolder folder = category.ChildRelatedWatchedFolderList.AddNew();
             folder.UncOrLocalFolder = "/srv/" + Unique("in").Replace(' ', '_');
@@ -273,7 +273,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
             return folder;
         }
 
-        private static ArchivedFile NewFile(ArchiveCategory category, WatchedFolder folder)
+        internal static ArchivedFile NewFile(ArchiveCategory category, WatchedFolder folder)
         {
             ArchivedFile file = category.ChildRelatedArchivedFileList.AddNew();
             file.Description = Unique("scan");
@@ -285,7 +285,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
             return file;
         }
 
-        private static ActivityLog NewLog(string type)
+        internal static ActivityLog NewLog(string type)
         {
             ActivityLog log = (ActivityLog)Global.ClassFactory.GetEntityObject(EntityClass.ActivityLog);
             log.ActivityType = type;
@@ -303,7 +303,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
         }
 
         /// <summary>Runs the form code on an STA thread, as a WinForms program does, closing its forms after.</summary>
-        private static void OnScreen(Action action)
+        internal static void OnScreen(Action action)
         {
             Exception failure = null;
             Thread thread = new Thread(() =>
@@ -330,7 +330,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
             }
         }
 
-        private static void Pump()
+        internal static void Pump()
         {
             for (int i = 0; i < 10; i++)
             {
@@ -390,13 +390,14 @@ namespace Belvevo.BelvevoFileArchive.Tests
             timer.Interval = 200;
             timer.Tick += delegate
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is EntityMainForm) && f.Visible);
-                if (dialog == null)
+                ComboBox fileName = Application.OpenForms.Cast<Form>().Where(f => !(f is EntityMainForm) && f.Visible)
+                    .SelectMany(Descendants).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (fileName == null)
                 {
                     return;
                 }
                 timer.Stop();
-                ComboBox fileName = Descendants(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                Form dialog = fileName.FindForm();
                 fileName.Text = path;
                 Descendants(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == (tag == "Attach" ? "Open" : "Save")).PerformClick();
             };
