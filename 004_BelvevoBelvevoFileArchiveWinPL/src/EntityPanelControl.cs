@@ -74,8 +74,6 @@ namespace Belvevo.BelvevoFileArchive.WinPL
         {
             dataNavigator.SendToBack();
             toolBar.SendToBack();
-            // Deleting is the toolbar's Delete, which also deletes the stored object.
-            dataNavigator.Buttons.Remove.Visible = false;
             // Mono's BindingSource raises neither CurrentChanged nor CurrentItemChanged.
             bindingSource.PositionChanged += bindingSource_Changed;
             bindingSource.ListChanged += bindingSource_Changed;
