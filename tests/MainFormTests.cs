@@ -68,6 +68,21 @@ namespace Belvevo.BelvevoFileArchive.Tests
         }
 
         [Fact]
+        public void ARefusedDeleteIsShownAndKeepsTheCategory()
+        {
+            OnScreen(() =>
+            {
+                ArchiveCategory category = NewCategory(Unique("category"));
+                NewFolder(category);
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategory(category.CategoryName));
+
+                Assert.True(CloseMessageBox(() => Tool(form.parentArchiveCategoryPanelControl, "Delete")));
+                Assert.NotNull(Repository().GetArchiveCategory(category.ObjectId.Value));
+                Assert.Single(form.objectListListBox.Items);
+            });
+        }
+
+        [Fact]
         public void CategoryFormSavesAWatchedFolderAddedOnItsTabWithTheCategorysId()
         {
             OnScreen(() =>
@@ -101,6 +116,59 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 Assert.Equal(new object[] { file.ObjectId }, panel.bindingSource.Cast<ArchivedFile>().Select(f => (object)f.ObjectId).ToArray());
                 Assert.True(panel.description_LtbMemoEdit.Properties.ReadOnly);
                 Assert.True(panel.description_GridColumn.OptionsColumn.ReadOnly);
+            });
+        }
+
+        [Fact]
+        public void MovingToACategoryWithFewerFilesShowsItsFirstFile()
+        {
+            OnScreen(() =>
+            {
+                string name = Unique("category");
+                ArchiveCategory longer = NewCategory(name + " a"), shorter = NewCategory(name + " b");
+                NewFile(longer, null);
+                NewFile(longer, null);
+                ArchivedFile first = NewFile(shorter, null);
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategories(name));
+                var panel = form.childRelatedArchivedFilePanelControl;
+                Select(form, longer);
+                panel.dataNavigator.PerformClick(panel.dataNavigator.Buttons.Next);
+                Select(form, shorter);
+
+                Assert.Equal(0, panel.bindingSource.Position);
+                Assert.Equal(first.ObjectId, ((ArchivedFile)panel.bindingSource.Current).ObjectId);
+            });
+        }
+
+        [Fact]
+        public void ACategoryWithoutFilesShowsEmptyFileEditors()
+        {
+            OnScreen(() =>
+            {
+                string name = Unique("category");
+                ArchiveCategory withFile = NewCategory(name + " a"), empty = NewCategory(name + " b");
+                NewFile(withFile, null);
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategories(name));
+                Select(form, withFile);
+                Select(form, empty);
+
+                Assert.Null(form.childRelatedArchivedFilePanelControl.description_LtbMemoEdit.EditValue);
+            });
+        }
+
+        [Fact]
+        public void RefreshShowsANameChangedInTheDatabase()
+        {
+            OnScreen(() =>
+            {
+                ArchiveCategory category = NewCategory(Unique("category"));
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategory(category.CategoryName));
+                category.CategoryName += " renamed";
+                Repository().SaveArchiveCategory(category);
+                Tool(form.parentArchiveCategoryPanelControl, "Refresh");
+
+                Assert.Equal(category.CategoryName, form.parentArchiveCategoryPanelControl.categoryName_LtbTextEdit.EditValue);
+                Assert.Equal(category.CategoryName, form.objectListListBox.GetItemText(form.objectListListBox.Items[0]));
             });
         }
 
@@ -251,10 +319,47 @@ namespace Belvevo.BelvevoFileArchive.Tests
             });
         }
 
+        [Fact]
+        public void TheGridsNewItemRowKeepsOnlyAnEditedRowAndSaveStoresIt()
+        {
+            OnScreen(() =>
+            {
+                string type = Unique("type");
+                NewLog(type);
+                ActivityLogMainForm form = Open(new ActivityLogMainForm(), Repository().FindActivityLog(-1, new SearchCondition()
+                    .AppendSearchCondition(ActivityLogPropertyName.ActivityType, SearchConditionExpressionOperator.Equal, type)));
+                var panel = form.parentActivityLogPanelControl;
+                Tool(panel, "GridView");
+                DataGridView grid = panel.GridView.DataGridView;
+                int column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "ActivityType").Index;
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[column];
+                Pump();
+                grid.CurrentCell = grid.Rows[0].Cells[column];
+                Pump();
+                Assert.Equal(1, panel.bindingSource.Count);
+
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[column];
+                grid.BeginEdit(true);
+                grid.EditingControl.Controls.Cast<Control>().First(c => c.Visible).Controls.OfType<TextBox>().First().Text = type;
+                Pump();
+                grid.CurrentCell = grid.Rows[0].Cells[column];
+                Pump();
+                Tool(panel, "Save");
+                Assert.Equal(2, Repository().FindActivityLog(-1, new SearchCondition()
+                    .AppendSearchCondition(ActivityLogPropertyName.ActivityType, SearchConditionExpressionOperator.Equal, type)).Count);
+            });
+        }
+
         private static IEntityList FindCategory(string name)
         {
             return Repository().FindArchiveCategory(-1, new SearchCondition()
                 .AppendSearchCondition(ArchiveCategoryPropertyName.CategoryName, SearchConditionExpressionOperator.Equal, name));
+        }
+
+        private static IEntityList FindCategories(string prefix)
+        {
+            return Repository().FindArchiveCategory(-1, new SearchCondition()
+                .AppendSearchCondition(ArchiveCategoryPropertyName.CategoryName, SearchConditionExpressionOperator.Like, prefix + "%"));
         }
 
         internal static IEntityList FindFile(ArchivedFile file)
@@ -339,6 +444,13 @@ namespace Belvevo.BelvevoFileArchive.Tests
             }
         }
 
+        /// <summary>Clicks the category in the form's list.</summary>
+        private static void Select(EntityMainForm form, ArchiveCategory category)
+        {
+            form.objectListListBox.SelectedIndex = form.rootPanelControl.bindingSource.Cast<ArchiveCategory>().ToList().FindIndex(c => c.ObjectId == category.ObjectId);
+            Pump();
+        }
+
         private static void Append(EntityPanelControl panel)
         {
             panel.dataNavigator.PerformClick(panel.dataNavigator.Buttons.Append);
@@ -372,6 +484,27 @@ namespace Belvevo.BelvevoFileArchive.Tests
             typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(panel.toolBar, new object[] { new ToolBarButtonClickEventArgs(button) });
             Pump();
+        }
+
+        /// <summary>Does the action and closes the message box it shows; true when one was shown.</summary>
+        private static bool CloseMessageBox(Action action)
+        {
+            bool shown = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (box != null)
+                {
+                    shown = true;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return shown;
         }
 
         private static string[] Rows(DevExpress.XtraGrid.Views.Base.ColumnView view, DevExpress.XtraGrid.Columns.GridColumn column)

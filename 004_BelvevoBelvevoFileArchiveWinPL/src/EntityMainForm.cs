@@ -129,7 +129,15 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             // object in step.
             objectListListBox.DataSource = rootPanelControl.bindingSource;
             objectListListBox.DisplayMember = "ObjectPrimaryDescriptor";
-            rootPanelControl.bindingSource.ListChanged += delegate { objectListListBox.Invalidate(); };
+            rootPanelControl.bindingSource.ListChanged += delegate(object sender, ListChangedEventArgs e)
+            {
+                // Mono's list box drops its selection when the list is reset.
+                if (e.ListChangedType == ListChangedType.Reset)
+                {
+                    objectListListBox.SelectedIndex = rootPanelControl.bindingSource.Position;
+                }
+                objectListListBox.Invalidate();
+            };
         }
 
         /// <summary>
@@ -146,6 +154,8 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             object dataSource = property != null ? property.GetValue(current) : noObjectDataSource;
             if (binding.PanelControl.bindingSource.DataSource != dataSource)
             {
+                // Mono keeps the old position through the swap; a shorter list would have none there.
+                binding.PanelControl.bindingSource.Position = 0;
                 binding.PanelControl.bindingSource.DataSource = dataSource;
             }
         }
@@ -172,36 +182,46 @@ namespace Belvevo.BelvevoFileArchive.WinPL
                 }
             }
             Repository repository = Global.ClassFactory.GetDALRepository();
-            switch ((string)e.Button.Tag)
+            try
             {
-                case "Save":
-                    panel.bindingSource.EndEdit();
-                    repository.Save(panel.bindingSource.List);
-                    break;
-                case "Delete":
-                    BaseEntityObject current = panel.bindingSource.Current as BaseEntityObject;
-                    if (current != null)
-                    {
-                        // A new object has no stored row.
-                        if (current.ObjectStatus != ObjectStatus.New)
+                switch ((string)e.Button.Tag)
+                {
+                    case "Save":
+                        panel.bindingSource.EndEdit();
+                        repository.Save(panel.bindingSource.List);
+                        // The editors show what the save stored (Last Updated).
+                        panel.bindingSource.ResetBindings(false);
+                        break;
+                    case "Delete":
+                        BaseEntityObject current = panel.bindingSource.Current as BaseEntityObject;
+                        if (current != null)
                         {
-                            repository.Delete(current);
+                            // A new object has no stored row.
+                            if (current.ObjectStatus != ObjectStatus.New)
+                            {
+                                repository.Delete(current);
+                            }
+                            panel.bindingSource.RemoveCurrent();
                         }
-                        panel.bindingSource.RemoveCurrent();
-                    }
-                    break;
-                case "Refresh":
-                    RefreshObjects(repository);
-                    break;
-                case "FormView":
-                    panel.ViewMode = ViewMode.FormView;
-                    break;
-                case "GridView":
-                    panel.ViewMode = ViewMode.GridView;
-                    break;
-                case "CardView":
-                    panel.ViewMode = ViewMode.CardView;
-                    break;
+                        break;
+                    case "Refresh":
+                        RefreshObjects(repository);
+                        break;
+                    case "FormView":
+                        panel.ViewMode = ViewMode.FormView;
+                        break;
+                    case "GridView":
+                        panel.ViewMode = ViewMode.GridView;
+                        break;
+                    case "CardView":
+                        panel.ViewMode = ViewMode.CardView;
+                        break;
+                }
+            }
+            catch (DALException exception)
+            {
+                // A save or delete the database refused (a collision, a row still referenced).
+                MessageBox.Show(this, exception.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -232,6 +252,8 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             {
                 binding.PanelControl.LoadSupportingData();
             }
+            // The editors and the object list show the reloaded objects.
+            rootPanelControl.bindingSource.ResetBindings(false);
         }
 
         /// <summary>

@@ -156,6 +156,18 @@ namespace Belvevo.BelvevoFileArchive.WinPL
 
         private void bindingSource_Changed(object sender, EventArgs e)
         {
+            // Mono's bindings leave the editors as they were when the list is empty.
+            if (bindingSource.Count == 0)
+            {
+                foreach (Control control in FormView_LayoutControl.Controls)
+                {
+                    BaseEdit edit = control as BaseEdit;
+                    if (edit != null)
+                    {
+                        edit.EditValue = null;
+                    }
+                }
+            }
             ApplyReadOnlyStatus();
         }
 

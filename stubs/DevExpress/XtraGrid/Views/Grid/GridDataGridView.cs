@@ -66,6 +66,117 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.Dispose(disposing);
         }
 
+        private int settingCurrentCell;
+        private bool settling;
+        private bool newRowAdded;
+
+        /// <summary>Set by the editing control when the user changes a value (Mono's grid keeps no dirty state).</summary>
+        internal bool newRowEdited;
+
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress,
+            bool validateCurrentCell, bool throughMouseClick)
+        {
+            settingCurrentCell++;
+            try
+            {
+                if (settingCurrentCell == 1 && CurrentCell != null && rowIndex != CurrentCell.RowIndex)
+                {
+                    SettleAddedRow();
+                }
+                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            }
+            finally
+            {
+                settingCurrentCell--;
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // Mono ends the edit before it moves the current cell to the cell clicked, and ending it on the
+            // new-item row moves the current cell by itself; that move adds no object.
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            settling = true;
+            try
+            {
+                if (CurrentCell != null && hit.RowIndex >= 0 && hit.RowIndex != CurrentCell.RowIndex)
+                {
+                    SettleAddedRow();
+                }
+                EndEdit();
+            }
+            finally
+            {
+                settling = false;
+            }
+            base.OnMouseDown(e);
+        }
+
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Escape)
+            {
+                return base.ProcessDataGridViewKey(e);
+            }
+            // Escape while editing on the new-item row cancels the object added there, and Mono then moves the
+            // current cell back onto that row by itself; that move adds no object.
+            if (IsCurrentCellInEditMode && CurrentCell.RowIndex == NewRowIndex)
+            {
+                newRowAdded = false;
+            }
+            settling = true;
+            try
+            {
+                return base.ProcessDataGridViewKey(e);
+            }
+            finally
+            {
+                settling = false;
+            }
+        }
+
+        /// <summary>
+        /// The row of the object added on the new-item row is being left: the object is cancelled unless the user
+        /// edited it, as in the grid this stands in for. Mono would keep it, and add another.
+        /// </summary>
+        private void SettleAddedRow()
+        {
+            if (!newRowAdded)
+            {
+                return;
+            }
+            newRowAdded = false;
+            bool wasSettling = settling;
+            settling = true;
+            try
+            {
+                if (newRowEdited)
+                {
+                    EndEdit();
+                }
+                else if (CurrentCell.RowIndex == NewRowIndex)
+                {
+                    CancelEdit();
+                }
+            }
+            finally
+            {
+                settling = wasSettling;
+            }
+        }
+
+        // Mono's DataGridView adds an object whenever the current cell lands on the new-item row, also while it
+        // moves the current cell itself; only the user's own move onto that row adds one.
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            if (settingCurrentCell <= 1 && !settling && !newRowAdded)
+            {
+                base.OnUserAddedRow(e);
+                newRowAdded = true;
+                newRowEdited = false;
+            }
+        }
+
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
         {
             base.OnColumnWidthChanged(e);
@@ -383,6 +494,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void PrepareEditingControlForEdit(bool selectAll)
         {
+            // The editor takes the typing, as Mono's own editing controls do.
+            if (editor != null && editor.CanFocus)
+            {
+                editor.Focus();
+            }
             TextEdit textEdit = editor as TextEdit;
             if (textEdit != null && selectAll)
             {
@@ -409,6 +525,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (EditingControlDataGridView != null)
             {
                 EditingControlDataGridView.NotifyCurrentCellDirty(true);
+                ((GridDataGridView)EditingControlDataGridView).newRowEdited = true;
             }
         }
 

@@ -3,7 +3,8 @@
 // Width/MinWidth). A cell shows its ColumnEdit's display text and is edited in that repository item's own
 // editor (text, memo, lookup, ...), unless OptionsColumn.AllowEdit is false; OptionsColumn.ReadOnly opens the
 // editor read-only. The current row follows the BindingSource; OptionsSelection.MultiSelect allows selecting
-// several rows. NewItemRowPosition other than None shows the DataGridView's new-row line.
+// several rows. NewItemRowPosition other than None shows the DataGridView's new-row line; the object added there is
+// cancelled when its row is left unedited.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
