@@ -157,6 +157,25 @@ namespace Belvevo.BelvevoFileArchive.Tests
         }
 
         [Fact]
+        public void MovingToACategoryWithoutFoldersEmptiesTheFolderGrid()
+        {
+            OnScreen(() =>
+            {
+                string name = Unique("category");
+                ArchiveCategory withFolder = NewCategory(name + " a"), empty = NewCategory(name + " b");
+                NewFolder(withFolder);
+                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategories(name));
+                form.archiveCategory_XtraTabControl.SelectedTabPage = form.watchedFolder_XtraTabPage;
+                var panel = form.childRelatedWatchedFolderPanelControl;
+                Select(form, withFolder);
+                Tool(panel, "GridView");
+                Select(form, empty);
+
+                Assert.Equal(0, panel.GridView.RowCount);
+            });
+        }
+
+        [Fact]
         public void RefreshShowsANameChangedInTheDatabase()
         {
             OnScreen(() =>

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
@@ -154,9 +155,18 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             object dataSource = property != null ? property.GetValue(current) : noObjectDataSource;
             if (binding.PanelControl.bindingSource.DataSource != dataSource)
             {
-                // Mono keeps the old position through the swap; a shorter list would have none there.
-                binding.PanelControl.bindingSource.Position = 0;
-                binding.PanelControl.bindingSource.DataSource = dataSource;
+                // Mono keeps the old position through the swap; a shorter list would have none there, an
+                // empty one none at all (the position a list without objects has, which Mono sets only as
+                // the last object is removed).
+                BindingSource panelSource = binding.PanelControl.bindingSource;
+                panelSource.Position = 0;
+                IList list = dataSource as IList;
+                if (list == null || list.Count == 0)
+                {
+                    typeof(CurrencyManager).GetField("listposition", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .SetValue(panelSource.CurrencyManager, -1);
+                }
+                panelSource.DataSource = dataSource;
             }
         }
 
