@@ -141,37 +141,22 @@ namespace Belvevo.BelvevoFileArchive.Tests
         }
 
         [Fact]
-        public void ACategoryWithoutFilesShowsEmptyFileEditors()
+        public void ACategoryWithoutFilesOrFoldersShowsEmptyFileEditorsAndAnEmptyFolderGrid()
         {
             OnScreen(() =>
             {
                 string name = Unique("category");
-                ArchiveCategory withFile = NewCategory(name + " a"), empty = NewCategory(name + " b");
-                NewFile(withFile, null);
+                ArchiveCategory full = NewCategory(name + " a"), empty = NewCategory(name + " b");
+                NewFile(full, null);
+                NewFolder(full);
                 ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategories(name));
-                Select(form, withFile);
+                form.archiveCategory_XtraTabControl.SelectedTabPage = form.watchedFolder_XtraTabPage;
+                Tool(form.childRelatedWatchedFolderPanelControl, "GridView");
+                Select(form, full);
                 Select(form, empty);
 
                 Assert.Null(form.childRelatedArchivedFilePanelControl.description_LtbMemoEdit.EditValue);
-            });
-        }
-
-        [Fact]
-        public void MovingToACategoryWithoutFoldersEmptiesTheFolderGrid()
-        {
-            OnScreen(() =>
-            {
-                string name = Unique("category");
-                ArchiveCategory withFolder = NewCategory(name + " a"), empty = NewCategory(name + " b");
-                NewFolder(withFolder);
-                ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategories(name));
-                form.archiveCategory_XtraTabControl.SelectedTabPage = form.watchedFolder_XtraTabPage;
-                var panel = form.childRelatedWatchedFolderPanelControl;
-                Select(form, withFolder);
-                Tool(panel, "GridView");
-                Select(form, empty);
-
-                Assert.Equal(0, panel.GridView.RowCount);
+                Assert.Equal(0, form.childRelatedWatchedFolderPanelControl.GridView.RowCount);
             });
         }
 
