@@ -63,6 +63,24 @@ namespace Belvevo.BelvevoFileArchive.Tests
         }
 
         [Fact]
+        public void BufferedUpdateOfADescriptionKeepsTheStoredAttachment()
+        {
+            ArchivedFile file = RepositoryTests.NewCategory(RepositoryTests.Unique("category")).ChildRelatedArchivedFileList.AddNew();
+            file.FileAttachment = new FileAttachment("scan.pdf", new byte[] { 1, 2, 3 });
+            RepositoryTests.Repository().SaveArchivedFile(file);
+            ArchivedFileBufferedDataSource buffer = new ArchivedFileBufferedDataSource();
+            buffer.Find((ArchivedFileIdentifier)file.ObjectId);
+
+            ArchivedFile selected = buffer.Select()[0];
+            selected.Description = "described";
+            buffer.Update(selected);
+
+            ArchivedFile stored = (ArchivedFile)RepositoryTests.Repository().GetArchivedFile(file.ObjectId.Value);
+            Assert.Equal("described", stored.Description);
+            Assert.Equal(new byte[] { 1, 2, 3 }, stored.FileAttachment.Data);
+        }
+
+        [Fact]
         public void ExportsToDataTableAndCsv()
         {
             string name = RepositoryTests.Unique("category");

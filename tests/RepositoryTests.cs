@@ -146,6 +146,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
             stale.CategoryName = "second";
             SingleCollisionException update = Assert.Throws<SingleCollisionException>(() => Repository().SaveArchiveCategory(stale));
             Assert.Equal(CollisionType.Update, update.Collision.CollisionType);
+            Assert.Contains(category.ArchiveCategoryId.ToString(), update.Message);
             Assert.Equal(ObjectStatus.Outdated, stale.ObjectStatus);
             Assert.True(stale.HasUncommittedChanges);
 

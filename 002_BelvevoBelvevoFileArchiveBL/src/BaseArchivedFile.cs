@@ -200,10 +200,10 @@ namespace Belvevo.BelvevoFileArchive.BL {
         public virtual FileAttachment FileAttachment {
             get { return objectData.FileAttachment; }
             set {
-                // Assigning any value, including null or an equal one, marks the new attachment as
-                // loaded, so FileAttachment_Load will not overwrite it with stored content.
-                FileAttachment_IsLoaded = true;
                 if (!AreEqual(objectData.FileAttachment, value)) {
+                    // Only a different value marks the attachment it replaces as loaded; the same
+                    // attachment assigned again stays as it is, so bytes never read are not claimed.
+                    FileAttachment_IsLoaded = true;
                     objectData.FileAttachment = value;
                     NotifyPropertyChanged("FileAttachment");
                 }

@@ -21,6 +21,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
         public static bool operator !=(ActivityLogIdentifier a, ActivityLogIdentifier b) { return a.ActivityLogId != b.ActivityLogId; }
         public override bool Equals(object obj) { return obj is ActivityLogIdentifier && this == (ActivityLogIdentifier)obj; }
         public override int GetHashCode() { return ActivityLogId.GetHashCode(); }
+        public override string ToString() { return ActivityLogId.ToString(); }
     }
 
     /// <summary>
@@ -34,6 +35,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
         public static bool operator !=(ArchiveCategoryIdentifier a, ArchiveCategoryIdentifier b) { return a.ArchiveCategoryId != b.ArchiveCategoryId; }
         public override bool Equals(object obj) { return obj is ArchiveCategoryIdentifier && this == (ArchiveCategoryIdentifier)obj; }
         public override int GetHashCode() { return ArchiveCategoryId.GetHashCode(); }
+        public override string ToString() { return ArchiveCategoryId.ToString(); }
     }
 
     /// <summary>
@@ -47,6 +49,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
         public static bool operator !=(ArchivedFileIdentifier a, ArchivedFileIdentifier b) { return a.ArchivedFileId != b.ArchivedFileId; }
         public override bool Equals(object obj) { return obj is ArchivedFileIdentifier && this == (ArchivedFileIdentifier)obj; }
         public override int GetHashCode() { return ArchivedFileId.GetHashCode(); }
+        public override string ToString() { return ArchivedFileId.ToString(); }
     }
 
     /// <summary>
@@ -60,5 +63,6 @@ namespace Belvevo.BelvevoFileArchive.DAL
         public static bool operator !=(WatchedFolderIdentifier a, WatchedFolderIdentifier b) { return a.WatchedFolderId != b.WatchedFolderId; }
         public override bool Equals(object obj) { return obj is WatchedFolderIdentifier && this == (WatchedFolderIdentifier)obj; }
         public override int GetHashCode() { return WatchedFolderId.GetHashCode(); }
+        public override string ToString() { return WatchedFolderId.ToString(); }
     }
 }
