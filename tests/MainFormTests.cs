@@ -455,14 +455,14 @@ namespace Belvevo.BelvevoFileArchive.Tests
             Pump();
         }
 
-        private static void Append(EntityPanelControl panel)
+        internal static void Append(EntityPanelControl panel)
         {
             panel.dataNavigator.PerformClick(panel.dataNavigator.Buttons.Append);
             Pump();
         }
 
         /// <summary>Types into the editor's text box.</summary>
-        private static void Type(TextEdit edit, string text)
+        internal static void Type(TextEdit edit, string text)
         {
             TextBox box = edit.Controls.OfType<TextBox>().First();
             box.Focus();
@@ -482,7 +482,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
         }
 
         /// <summary>Clicks the panel's toolbar button with that tag.</summary>
-        private static void Tool(WinPLPanelControl panel, string tag)
+        internal static void Tool(WinPLPanelControl panel, string tag)
         {
             ToolBarButton button = panel.toolBar.Buttons.Cast<ToolBarButton>().First(b => tag.Equals(b.Tag));
             typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using Belvevo.BelvevoFileArchive.BL;
 using Belvevo.BelvevoFileArchive.DAL;
 using Belvevo.BelvevoFileArchive.WinPL;
@@ -52,6 +53,28 @@ namespace Belvevo.BelvevoFileArchive.Tests
 
                 ArchiveCategoryMainForm opened = Assert.IsType<ArchiveCategoryMainForm>(window.ActiveMdiChild);
                 Assert.Equal(category.ObjectId, ((ArchiveCategory)opened.rootPanelControl.bindingSource[0]).ObjectId);
+            });
+        }
+
+        [Fact]
+        public void NewOpensAnEmptyCategoryFormThatAppendsAndSavesTheFirstCategory()
+        {
+            OnScreen(() =>
+            {
+                string name = Unique("category");
+                MainWindow window = new MainWindow();
+                window.Show();
+                window.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First(i => i.Text == "&New")
+                    .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Archive Category").PerformClick();
+                Pump();
+                ArchiveCategoryMainForm form = Assert.IsType<ArchiveCategoryMainForm>(window.ActiveMdiChild);
+                Assert.Equal(0, form.rootPanelControl.bindingSource.Count);
+                Append(form.parentArchiveCategoryPanelControl);
+                Type(form.parentArchiveCategoryPanelControl.categoryName_LtbTextEdit, name);
+                Tool(form.parentArchiveCategoryPanelControl, "Save");
+
+                Assert.Single(Repository().FindArchiveCategory(-1, new SearchCondition()
+                    .AppendSearchCondition(ArchiveCategoryPropertyName.CategoryName, SearchConditionExpressionOperator.Equal, name)));
             });
         }
 
