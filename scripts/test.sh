@@ -18,7 +18,7 @@ bash scripts/db.sh schema
 
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 set +e
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Debug/net48/BelvevoFileArchive.Tests.dll -parallel none | tee .db/tests.log
+xvfb-run -a mono "$runner" tests/bin/Debug/net48/BelvevoFileArchive.Tests.dll -parallel none | tee .db/tests.log
 rc=${PIPESTATUS[0]}
 set -e
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' .db/tests.log |

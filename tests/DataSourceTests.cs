@@ -4,6 +4,7 @@ using System.Data;
 using Belvevo.BelvevoFileArchive.BL;
 using Belvevo.BelvevoFileArchive.DAL;
 using Xunit;
+using static Belvevo.BelvevoFileArchive.Tests.Helpers;
 
 namespace Belvevo.BelvevoFileArchive.Tests
 {
@@ -12,20 +13,12 @@ namespace Belvevo.BelvevoFileArchive.Tests
     /// </summary>
     public class DataSourceTests
     {
-        private static WatchedFolder NewFolder(ArchiveCategory category, string path)
-        {
-            WatchedFolder folder = new WatchedFolder();
-            folder.ParentRelatedArchiveCategoryEntityObjectId = category.ObjectId;
-            folder.UncOrLocalFolder = path;
-            return folder;
-        }
-
         [Fact]
         public void PlainSourceInsertsSelectsUpdatesAndDeletes()
         {
             ArchiveCategory category = RepositoryTests.NewCategory(RepositoryTests.Unique("category"));
             WatchedFolderDataSource folders = new WatchedFolderDataSource();
-            WatchedFolderIdentifier id = folders.Insert(NewFolder(category, "/srv/in"));
+            WatchedFolderIdentifier id = folders.Insert(NewFolder(category, "/srv/in", false));
 
             WatchedFolder stored = folders.Select(id)[0];
             Assert.Equal(category.ArchiveCategoryId, stored.ArchiveCategoryId);
@@ -44,8 +37,8 @@ namespace Belvevo.BelvevoFileArchive.Tests
             ArchiveCategory category = RepositoryTests.NewCategory(RepositoryTests.Unique("category"));
             WatchedFolderBufferedDataSource buffer = new WatchedFolderBufferedDataSource();
             buffer.AutoCommit = false;
-            buffer.Insert(NewFolder(category, "/srv/kept"));
-            buffer.Insert(NewFolder(category, "/srv/dropped"));
+            buffer.Insert(NewFolder(category, "/srv/kept", false));
+            buffer.Insert(NewFolder(category, "/srv/dropped", false));
             buffer.Commit();
 
             WatchedFolderList selected = buffer.Select();

@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Belvevo.BelvevoFileArchive.BL;
 using Belvevo.BelvevoFileArchive.DAL;
@@ -11,6 +10,7 @@ using Belvevo.BelvevoFileArchive.WinPL;
 using Belvevo.BelvevoFileArchive.WinPL.MainForms;
 using DevExpress.XtraEditors;
 using Xunit;
+using static Belvevo.BelvevoFileArchive.Tests.Helpers;
 using static Belvevo.BelvevoFileArchive.Tests.RepositoryTests;
 using WinPLPanelControl = Belvevo.BelvevoFileArchive.WinPL.PanelControl;
 
@@ -63,7 +63,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 Tool(form.parentArchiveCategoryPanelControl, "Delete");
 
                 Assert.Null(Repository().GetArchiveCategory(category.ObjectId.Value));
-                Assert.Equal(0, form.objectListListBox.Items.Count);
+                Assert.Empty(form.objectListListBox.Items);
             });
         }
 
@@ -340,7 +340,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 Pump();
                 grid.CurrentCell = grid.Rows[0].Cells[column];
                 Pump();
-                Assert.Equal(1, panel.bindingSource.Count);
+                Assert.Single(panel.bindingSource);
 
                 grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[column];
                 grid.BeginEdit(true);
@@ -373,15 +373,6 @@ namespace Belvevo.BelvevoFileArchive.Tests
             return list;
         }
 
-        internal static WatchedFolder NewFolder(ArchiveCategory category)
-        {
-            WatchedFolder folder = category.ChildRelatedWatchedFolderList.AddNew();
-            folder.UncOrLocalFolder = "/srv/" + Unique("in").Replace(' ', '_');
-            folder.Description = Unique("folder");
-            Repository().SaveWatchedFolder(folder);
-            return folder;
-        }
-
         internal static ArchivedFile NewFile(ArchiveCategory category, WatchedFolder folder)
         {
             ArchivedFile file = category.ChildRelatedArchivedFileList.AddNew();
@@ -409,43 +400,6 @@ namespace Belvevo.BelvevoFileArchive.Tests
             form.Show();
             Pump();
             return form;
-        }
-
-        /// <summary>Runs the form code on an STA thread, as a WinForms program does, closing its forms after.</summary>
-        internal static void OnScreen(Action action)
-        {
-            Exception failure = null;
-            Thread thread = new Thread(() =>
-            {
-                try
-                {
-                    action();
-                }
-                catch (Exception exception)
-                {
-                    failure = exception;
-                }
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                {
-                    form.Close();
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null)
-            {
-                throw new Exception(failure.Message, failure);
-            }
-        }
-
-        internal static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
         }
 
         /// <summary>Clicks the category in the form's list.</summary>

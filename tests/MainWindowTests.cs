@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 using Belvevo.BelvevoFileArchive.BL;
 using Belvevo.BelvevoFileArchive.DAL;
 using Belvevo.BelvevoFileArchive.WinPL;
 using Belvevo.BelvevoFileArchive.WinPL.MainForms;
 using Xunit;
+using static Belvevo.BelvevoFileArchive.Tests.Helpers;
 using static Belvevo.BelvevoFileArchive.Tests.MainFormTests;
 using static Belvevo.BelvevoFileArchive.Tests.RepositoryTests;
 
@@ -64,11 +64,9 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 string name = Unique("category");
                 MainWindow window = new MainWindow();
                 window.Show();
-                window.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First(i => i.Text == "&New")
-                    .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Archive Category").PerformClick();
-                Pump();
+                ClickMenu(window, "&New", "Archive Category");
                 ArchiveCategoryMainForm form = Assert.IsType<ArchiveCategoryMainForm>(window.ActiveMdiChild);
-                Assert.Equal(0, form.rootPanelControl.bindingSource.Count);
+                Assert.Empty(form.rootPanelControl.bindingSource);
                 Append(form.parentArchiveCategoryPanelControl);
                 Type(form.parentArchiveCategoryPanelControl.categoryName_LtbTextEdit, name);
                 Tool(form.parentArchiveCategoryPanelControl, "Save");

@@ -1,72 +1,44 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
+using System.Linq;
 using System.Windows.Forms;
 using Belvevo.BelvevoFileArchive.BL;
 using Belvevo.BelvevoFileArchive.DAL;
 using Belvevo.BelvevoFileArchive.WinPL;
+using Belvevo.BelvevoFileArchive.WinPL.MainForms;
 using Belvevo.BelvevoFileArchive.WinPL.SearchForms;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static Belvevo.BelvevoFileArchive.Tests.Helpers;
 using static Belvevo.BelvevoFileArchive.Tests.RepositoryTests;
 
 namespace Belvevo.BelvevoFileArchive.Tests
 {
     /// <summary>
-    /// The search forms as the program shows them: an MDI child of a main window that implements
-    /// IMainForm, driven through the toolbar's Find, Clear and Open against the private database.
+    /// The search forms as the program shows them: opened from the main window's Find menu, driven
+    /// through the toolbar's Find, Clear and Open against the private database, opening main forms.
     /// Needs a display (Xvfb).
     /// </summary>
     public class SearchFormTests
     {
-        /// <summary>
-        /// Stands in for the program's main window: records what it is asked to open.
-        /// </summary>
-        private class MainWindow : Form, IMainForm
+        // Opens the search form from the program's main window's Find menu, on the screen thread.
+        private static void InMainWindow(string findEntry, Action<MainWindow, EntitySearchForm> body)
         {
-            public readonly List<EntityClass> OpenedClasses = new List<EntityClass>();
-            public readonly List<object> OpenedIds = new List<object>();
-
-            public MainWindow()
+            OnScreen(() =>
             {
-                IsMdiContainer = true;
-                Size = new System.Drawing.Size(900, 700);
-            }
-
-            public void OpenMainForm(EntityClass entityClass, IEntityList entityList)
-            {
-                OpenedClasses.Add(entityClass);
-                foreach (object entityObject in (System.Collections.IEnumerable)entityList)
-                    OpenedIds.Add(entityObject.GetType().GetProperty("ObjectId").GetValue(entityObject));
-            }
+                MainWindow main = new MainWindow();
+                main.Show();
+                ClickMenu(main, "&Find", findEntry);
+                body(main, (EntitySearchForm)main.ActiveMdiChild);
+            });
         }
 
-        // Shows the search form in a main window on an STA thread, runs the test body, and
-        // rethrows what it threw.
-        private static void InMainWindow(Func<EntitySearchForm> newForm, Action<MainWindow, EntitySearchForm> body)
+        // The ids of the objects of the one main form of that type that Open opened.
+        private static HashSet<object> Opened<T>(MainWindow main) where T : EntityMainForm
         {
-            Exception error = null;
-            Thread thread = new Thread(() =>
-            {
-                try
-                {
-                    using (MainWindow main = new MainWindow())
-                    {
-                        EntitySearchForm form = newForm();
-                        form.MdiParent = main;
-                        main.Show();
-                        form.Show();
-                        Application.DoEvents();
-                        body(main, form);
-                    }
-                }
-                catch (Exception e) { error = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null)
-                throw new Exception("in the form thread", error);
+            T form = Assert.Single(main.MdiChildren.OfType<T>());
+            return new HashSet<object>(form.rootPanelControl.bindingSource.Cast<object>()
+                .Select(entityObject => entityObject.GetType().GetProperty("ObjectId").GetValue(entityObject)));
         }
 
         private static void Click(EntitySearchForm form, string command)
@@ -109,7 +81,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 ids.Add(log.ObjectId);
             }
 
-            InMainWindow(() => new ActivityLogSearchForm(), (main, form) =>
+            InMainWindow("Activity Log", (main, form) =>
             {
                 var control = ((ActivityLogSearchForm)form).entitySearchControl;
                 Click(form, "Find");
@@ -120,8 +92,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 Assert.Equal(2, control.mainGridView.RowCount);
 
                 OpenRows(form, control.mainGridView, row => true);
-                Assert.Equal(EntityClass.ActivityLog, Assert.Single(main.OpenedClasses));
-                Assert.Equal(new HashSet<object>(ids), new HashSet<object>(main.OpenedIds));
+                Assert.Equal(new HashSet<object>(ids), Opened<ActivityLogMainForm>(main));
             });
         }
 
@@ -139,7 +110,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 ids.Add(folder.ObjectId);
             }
 
-            InMainWindow(() => new WatchedFolderSearchForm(), (main, form) =>
+            InMainWindow("Watched Folder", (main, form) =>
             {
                 var control = ((WatchedFolderSearchForm)form).entitySearchControl;
                 Click(form, "Find");
@@ -154,8 +125,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 Assert.Equal(ids[1], ((WatchedFolder)Assert.Single(Rows(control.mainGridView))).ObjectId);
 
                 OpenRows(form, control.mainGridView, row => true);
-                Assert.Equal(EntityClass.WatchedFolder, Assert.Single(main.OpenedClasses));
-                Assert.Equal(new[] { ids[1] }, main.OpenedIds);
+                Assert.Equal(new HashSet<object> { ids[1] }, Opened<WatchedFolderMainForm>(main));
             });
         }
 
@@ -174,7 +144,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 ids.Add(file.ObjectId);
             }
 
-            InMainWindow(() => new ArchivedFileSearchForm(), (main, form) =>
+            InMainWindow("Archived File", (main, form) =>
             {
                 var control = ((ArchivedFileSearchForm)form).entitySearchControl;
                 Click(form, "Find");
@@ -189,8 +159,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 Assert.Equal(ids[0], ((ArchivedFile)Assert.Single(Rows(control.mainGridView))).ObjectId);
 
                 OpenRows(form, control.mainGridView, row => true);
-                Assert.Equal(EntityClass.ArchivedFile, Assert.Single(main.OpenedClasses));
-                Assert.Equal(new[] { ids[0] }, main.OpenedIds);
+                Assert.Equal(new HashSet<object> { ids[0] }, Opened<ArchivedFileMainForm>(main));
 
                 Click(form, "Clear");
                 Assert.Null(control.description_LftbTextEdit.EditValue);
@@ -205,7 +174,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
             string name = Unique("category");
             ArchiveCategory[] categories = { NewCategory(name + " a"), NewCategory(name + " b") };
 
-            InMainWindow(() => new ArchiveCategorySearchForm(), (main, form) =>
+            InMainWindow("Archive Category", (main, form) =>
             {
                 var control = ((ArchiveCategorySearchForm)form).entitySearchControl;
                 Click(form, "Find");
@@ -216,8 +185,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 Assert.Equal(2, control.mainGridView.RowCount);
 
                 OpenRows(form, control.mainGridView, row => ((ArchiveCategory)row).CategoryName == name + " b");
-                Assert.Equal(EntityClass.ArchiveCategory, Assert.Single(main.OpenedClasses));
-                Assert.Equal(new object[] { categories[1].ObjectId }, main.OpenedIds);
+                Assert.Equal(new HashSet<object> { categories[1].ObjectId }, Opened<ArchiveCategoryMainForm>(main));
             });
         }
 
@@ -229,7 +197,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
             NewCategory(word + " first");
             NewCategory("x" + word + " second");
 
-            InMainWindow(() => new ArchiveCategorySearchForm(), (main, form) =>
+            InMainWindow("Archive Category", (main, form) =>
             {
                 var control = ((ArchiveCategorySearchForm)form).entitySearchControl;
                 control.categoryName_LftbTextEdit.EditValue = word;
@@ -245,7 +213,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
         [Fact]
         public void OpenWithNothingSelectedRaisesNoSelection()
         {
-            InMainWindow(() => new WatchedFolderSearchForm(), (main, form) =>
+            InMainWindow("Watched Folder", (main, form) =>
             {
                 bool raised = false;
                 form.EntitySearchControl.EntityObjectSelectionEvent += delegate { raised = true; };
@@ -253,7 +221,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 Click(form, "Find");
                 Click(form, "Open");
                 Assert.False(raised);
-                Assert.Empty(main.OpenedClasses);
+                Assert.Empty(main.MdiChildren.OfType<EntityMainForm>());
             });
         }
     }

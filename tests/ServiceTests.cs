@@ -5,6 +5,7 @@ using Belvevo.BelvevoFileArchive.BL;
 using Belvevo.BelvevoFileArchive.DAL;
 using ProcessWatchedFolders;
 using Xunit;
+using static Belvevo.BelvevoFileArchive.Tests.Helpers;
 
 namespace Belvevo.BelvevoFileArchive.Tests
 {
@@ -19,14 +20,6 @@ namespace Belvevo.BelvevoFileArchive.Tests
             {
                 OnElapsedTimeTimer1(this, null);
             }
-        }
-
-        private static WatchedFolder NewFolder(ArchiveCategory category, string path)
-        {
-            WatchedFolder folder = category.ChildRelatedWatchedFolderList.AddNew();
-            folder.UncOrLocalFolder = path;
-            RepositoryTests.Repository().SaveWatchedFolder(folder);
-            return folder;
         }
 
         private static ActivityLogList LogEntries(string start)

@@ -43,8 +43,6 @@ namespace Belvevo.BelvevoFileArchive.DAL
         IEntityObject GetEntityObject(EntityClass entityClass);
         IEntityObject GetEntityObject(EntityClass entityClass, Guid instanceId);
         IEntityList GetEntityListObject(EntityClass entityClass);
-        Type GetEntityType(EntityClass entityClass);
-        Type GetEntityListType(EntityClass entityClass);
     }
 
     /// <summary>

@@ -31,14 +31,8 @@ namespace System.Data.SqlClient
         public DateTime GetDateTime(int i) { return inner.GetDateTime(i); }
         public int GetInt32(int i) { return Convert.ToInt32(inner.GetValue(i)); }
 
-        /// <summary>CHAR(36) ids come back as Guid from MySqlConnector; a string or 16 bytes also work.</summary>
-        public Guid GetGuid(int i)
-        {
-            object v = inner.GetValue(i);
-            if (v is Guid) return (Guid)v;
-            if (v is byte[] && ((byte[])v).Length == 16) return new Guid((byte[])v);
-            return new Guid(Convert.ToString(v));
-        }
+        /// <summary>CHAR(36) ids come back as Guid from MySqlConnector.</summary>
+        public Guid GetGuid(int i) { return inner.GetGuid(i); }
 
         /// <summary>Any integer column (TINYINT(1), CAST(... AS UNSIGNED)) reads as nonzero = true.</summary>
         public bool GetBoolean(int i) { return Convert.ToBoolean(inner.GetValue(i)); }

@@ -30,16 +30,13 @@ namespace System.Data.SqlClient
             switch (SqlDbType)
             {
                 case SqlDbType.UniqueIdentifier:
-                    if (v is byte[] && ((byte[])v).Length == 16) v = new Guid((byte[])v);
-                    else if (!(v is Guid)) v = new Guid(AsString(v));
+                    if (!(v is Guid)) v = new Guid(AsString(v));
                     break;
                 case SqlDbType.Int: v = Convert.ToInt32(v is byte[] ? AsString(v) : v); break;
-                case SqlDbType.BigInt: v = Convert.ToInt64(v is byte[] ? AsString(v) : v); break;
                 case SqlDbType.Bit: v = Convert.ToBoolean(v is byte[] || v is string ? (object)long.Parse(AsString(v)) : v); break;
                 case SqlDbType.DateTime: v = Convert.ToDateTime(v is byte[] ? AsString(v) : v); break;
                 case SqlDbType.VarBinary: if (v is string) v = Text.Encoding.UTF8.GetBytes((string)v); break;
                 case SqlDbType.NVarChar:
-                case SqlDbType.VarChar:
                     string s = AsString(v);
                     v = Size > 0 && s.Length > Size ? s.Substring(0, Size) : s;
                     break;
@@ -58,8 +55,6 @@ namespace System.Data.SqlClient
         internal readonly List<SqlParameter> Items = new List<SqlParameter>();
 
         internal SqlParameterCollection() { }
-
-        public int Count { get { return Items.Count; } }
 
         public SqlParameter Add(SqlParameter value)
         {

@@ -3,8 +3,6 @@ namespace DevExpress.Data
 {
     public enum ColumnSortOrder
     {
-        None,
-        Ascending,
-        Descending
+        None
     }
 }

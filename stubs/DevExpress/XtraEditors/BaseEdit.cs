@@ -50,12 +50,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>True when the user changed the value since it was last set or written to its bindings.</summary>
-        public bool IsModified
-        {
-            get { return modifiedByUser; }
-        }
-
         public RepositoryItem Properties
         {
             get { return properties; }

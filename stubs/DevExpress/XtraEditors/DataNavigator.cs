@@ -29,10 +29,9 @@ namespace DevExpress.XtraEditors
         private bool enabled = true;
         private bool visible = true;
 
-        internal NavigatorButton(NavigatorButtonType buttonType, string hint)
+        internal NavigatorButton(NavigatorButtonType buttonType)
         {
             ButtonType = buttonType;
-            Hint = hint;
         }
 
         internal event EventHandler Changed;
@@ -52,8 +51,6 @@ namespace DevExpress.XtraEditors
             set { visible = value; OnChanged(); }
         }
 
-        public string Hint { get; set; }
-
         private void OnChanged()
         {
             EventHandler handler = Changed;
@@ -70,15 +67,15 @@ namespace DevExpress.XtraEditors
 
         internal NavigatorButtons()
         {
-            First = Add(NavigatorButtonType.First, "First");
-            Prev = Add(NavigatorButtonType.Prev, "Previous");
-            Next = Add(NavigatorButtonType.Next, "Next");
-            Last = Add(NavigatorButtonType.Last, "Last");
-            Append = Add(NavigatorButtonType.Append, "Append");
-            Remove = Add(NavigatorButtonType.Remove, "Remove");
-            Edit = Add(NavigatorButtonType.Edit, "Edit");
-            EndEdit = Add(NavigatorButtonType.EndEdit, "End Edit");
-            CancelEdit = Add(NavigatorButtonType.CancelEdit, "Cancel Edit");
+            First = Add(NavigatorButtonType.First);
+            Prev = Add(NavigatorButtonType.Prev);
+            Next = Add(NavigatorButtonType.Next);
+            Last = Add(NavigatorButtonType.Last);
+            Append = Add(NavigatorButtonType.Append);
+            Remove = Add(NavigatorButtonType.Remove);
+            Edit = Add(NavigatorButtonType.Edit);
+            EndEdit = Add(NavigatorButtonType.EndEdit);
+            CancelEdit = Add(NavigatorButtonType.CancelEdit);
         }
 
         public NavigatorButton First { get; private set; }
@@ -97,9 +94,9 @@ namespace DevExpress.XtraEditors
             get { return all.AsReadOnly(); }
         }
 
-        private NavigatorButton Add(NavigatorButtonType type, string hint)
+        private NavigatorButton Add(NavigatorButtonType type)
         {
-            NavigatorButton button = new NavigatorButton(type, hint);
+            NavigatorButton button = new NavigatorButton(type);
             all.Add(button);
             return button;
         }
@@ -125,7 +122,6 @@ namespace DevExpress.XtraEditors
         private readonly NavigatorButtons buttons = new NavigatorButtons();
         private readonly Dictionary<NavigatorButton, Button> buttonControls = new Dictionary<NavigatorButton, Button>();
         private readonly Label positionLabel = new Label();
-        private readonly ToolTip toolTip = new ToolTip();
         private object dataSource;
         private BindingSource source;
         private bool ownsSource;
@@ -142,7 +138,6 @@ namespace DevExpress.XtraEditors
                 button.Text = GetGlyphText(navigatorButton.ButtonType);
                 button.Tag = navigatorButton;
                 button.Click += Button_Click;
-                toolTip.SetToolTip(button, navigatorButton.Hint);
                 navigatorButton.Changed += delegate { UpdateState(); };
                 buttonControls.Add(navigatorButton, button);
                 Controls.Add(button);
@@ -309,7 +304,6 @@ namespace DevExpress.XtraEditors
             if (disposing)
             {
                 DataSource = null;
-                toolTip.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -334,10 +328,10 @@ namespace DevExpress.XtraEditors
                         possible = position >= 0 && position < count - 1;
                         break;
                     case NavigatorButtonType.Append:
-                        possible = hasSource && SafeAllowNew();
+                        possible = hasSource && source.AllowNew;
                         break;
                     case NavigatorButtonType.Remove:
-                        possible = hasSource && count > 0 && position >= 0 && SafeAllowRemove();
+                        possible = hasSource && count > 0 && position >= 0 && source.AllowRemove;
                         break;
                     default:
                         possible = hasSource && count > 0;
@@ -350,30 +344,6 @@ namespace DevExpress.XtraEditors
                 ? string.Format("Record {0} of {1}", position + 1, count)
                 : string.Empty;
             PerformLayout();
-        }
-
-        private bool SafeAllowNew()
-        {
-            try
-            {
-                return source.AllowNew;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
-
-        private bool SafeAllowRemove()
-        {
-            try
-            {
-                return source.AllowRemove;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
         }
 
         private static string GetGlyphText(NavigatorButtonType type)

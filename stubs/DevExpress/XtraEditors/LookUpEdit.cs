@@ -55,13 +55,6 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemLookUpEdit();
         }
 
-        /// <summary>The row of the DataSource whose ValueMember is the EditValue, or null.</summary>
-        public object GetSelectedDataRow()
-        {
-            RepositoryItemLookUpEdit item = base.Properties as RepositoryItemLookUpEdit;
-            return item != null ? item.FindItemByValue(EditValue) : null;
-        }
-
         public override Size GetPreferredSize(Size proposedSize)
         {
             return new Size(Width, comboBox.PreferredSize.Height);

@@ -88,20 +88,8 @@ namespace DevExpress.XtraEditors
             if (max > splitContainer.Panel1MinSize && distance != splitContainer.SplitterDistance)
             {
                 moving = true;
-                try
-                {
-                    splitContainer.SplitterDistance = distance;
-                }
-                catch (InvalidOperationException)
-                {
-                }
-                catch (ArgumentException)
-                {
-                }
-                finally
-                {
-                    moving = false;
-                }
+                splitContainer.SplitterDistance = distance;
+                moving = false;
             }
         }
 

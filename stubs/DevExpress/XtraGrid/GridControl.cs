@@ -55,15 +55,7 @@ namespace DevExpress.XtraGrid
                 if (ownsSource)
                 {
                     source = new BindingSource();
-                    try
-                    {
-                        source.DataSource = value;
-                    }
-                    catch (Exception)
-                    {
-                        // A design-time Type that BindingSource cannot make a list of: no rows.
-                        source.DataSource = null;
-                    }
+                    source.DataSource = value;
                 }
                 embeddedNavigator.DataSource = source;
                 EnsureMainView();

@@ -232,31 +232,6 @@ namespace DevExpress.XtraLayout
             item.Parent = owner;
             owner.OnItemsChanged();
         }
-
-        protected override void SetItem(int index, BaseLayoutItem item)
-        {
-            this[index].Parent = null;
-            base.SetItem(index, item);
-            item.Parent = owner;
-            owner.OnItemsChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Parent = null;
-            base.RemoveItem(index);
-            owner.OnItemsChanged();
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (BaseLayoutItem item in this)
-            {
-                item.Parent = null;
-            }
-            base.ClearItems();
-            owner.OnItemsChanged();
-        }
     }
 
     /// <summary>The pages of a TabbedControlGroup.</summary>
@@ -282,31 +257,6 @@ namespace DevExpress.XtraLayout
         {
             base.InsertItem(index, item);
             item.Parent = owner;
-            owner.OnPagesChanged();
-        }
-
-        protected override void SetItem(int index, LayoutControlGroup item)
-        {
-            this[index].Parent = null;
-            base.SetItem(index, item);
-            item.Parent = owner;
-            owner.OnPagesChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Parent = null;
-            base.RemoveItem(index);
-            owner.OnPagesChanged();
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (LayoutControlGroup item in this)
-            {
-                item.Parent = null;
-            }
-            base.ClearItems();
             owner.OnPagesChanged();
         }
     }

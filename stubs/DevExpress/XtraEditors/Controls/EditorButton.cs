@@ -135,41 +135,10 @@ namespace DevExpress.XtraEditors.Controls
             OnCollectionChanged();
         }
 
-        protected override void SetItem(int index, EditorButton item)
-        {
-            Detach(this[index]);
-            base.SetItem(index, item);
-            Attach(item);
-            OnCollectionChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            Detach(this[index]);
-            base.RemoveItem(index);
-            OnCollectionChanged();
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (EditorButton button in this)
-            {
-                Detach(button);
-            }
-            base.ClearItems();
-            OnCollectionChanged();
-        }
-
         private void Attach(EditorButton button)
         {
             button.Collection = this;
             button.Changed += Button_Changed;
-        }
-
-        private void Detach(EditorButton button)
-        {
-            button.Collection = null;
-            button.Changed -= Button_Changed;
         }
 
         private void Button_Changed(object sender, EventArgs e)

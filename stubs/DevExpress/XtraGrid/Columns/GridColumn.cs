@@ -210,31 +210,5 @@ namespace DevExpress.XtraGrid.Columns
             item.View = view;
             view.OnColumnChanged(item);
         }
-
-        protected override void SetItem(int index, GridColumn item)
-        {
-            this[index].View = null;
-            base.SetItem(index, item);
-            item.View = view;
-            view.OnColumnChanged(item);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            GridColumn column = this[index];
-            column.View = null;
-            base.RemoveItem(index);
-            view.OnColumnChanged(column);
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (GridColumn column in this)
-            {
-                column.View = null;
-            }
-            base.ClearItems();
-            view.OnColumnChanged(null);
-        }
     }
 }

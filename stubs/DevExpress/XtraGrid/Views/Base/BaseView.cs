@@ -13,7 +13,6 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public enum ScrollVisibility
     {
-        Never,
         Auto,
         Always
     }

@@ -24,8 +24,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public enum GroupFooterShowMode
     {
-        Hidden,
-        VisibleIfExpanded
+        Hidden
     }
 
     public class GridView : ColumnView
@@ -300,14 +299,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 gridColumn.HeaderText = column.Caption;
                 gridColumn.MinimumWidth = Math.Max(2, column.MinWidth);
                 gridColumn.Width = Math.Max(gridColumn.MinimumWidth, column.Width);
-                try
-                {
-                    gridColumn.ReadOnly = !column.OptionsColumn.AllowEdit;
-                }
-                catch (InvalidOperationException)
-                {
-                    // Bound to a member without a setter: the column stays read-only.
-                }
+                gridColumn.ReadOnly = !column.OptionsColumn.AllowEdit;
                 gridColumn.SortMode = canSort && column.OptionsColumn.AllowSort != DefaultBoolean.False
                     ? DataGridViewColumnSortMode.Automatic
                     : DataGridViewColumnSortMode.NotSortable;
@@ -320,18 +312,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private bool CanSort()
         {
-            if (GridControl == null || GridControl.Source == null)
-            {
-                return false;
-            }
-            try
-            {
-                return GridControl.Source.SupportsSorting;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+            return GridControl != null && GridControl.Source != null && GridControl.Source.SupportsSorting;
         }
 
         internal void OnUserResizedColumn(DataGridViewColumn gridColumn)
