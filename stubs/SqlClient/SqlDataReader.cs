@@ -29,12 +29,12 @@ namespace System.Data.SqlClient
         public bool IsDBNull(int i) { return inner.IsDBNull(i); }
         public string GetString(int i) { return inner.GetString(i); }
         public DateTime GetDateTime(int i) { return inner.GetDateTime(i); }
-        public int GetInt32(int i) { return Convert.ToInt32(inner.GetValue(i)); }
+        public int GetInt32(int i) { return inner.GetInt32(i); }
 
         /// <summary>CHAR(36) ids come back as Guid from MySqlConnector.</summary>
         public Guid GetGuid(int i) { return inner.GetGuid(i); }
 
-        /// <summary>Any integer column (TINYINT(1), CAST(... AS UNSIGNED)) reads as nonzero = true.</summary>
-        public bool GetBoolean(int i) { return Convert.ToBoolean(inner.GetValue(i)); }
+        /// <summary>The CAST(... AS UNSIGNED) the stand-in makes of AS BIT reads as nonzero = true.</summary>
+        public bool GetBoolean(int i) { return inner.GetBoolean(i); }
     }
 }
