@@ -155,9 +155,9 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             object dataSource = property != null ? property.GetValue(current) : noObjectDataSource;
             if (binding.PanelControl.bindingSource.DataSource != dataSource)
             {
-                // Mono keeps the old position through the swap; a shorter list would have none there, an
-                // empty one none at all (the position a list without objects has, which Mono sets only as
-                // the last object is removed).
+                // Mono keeps the old position through the swap, which a shorter list may not have: the
+                // swap starts from the first object, or from none for an empty list (a position Mono
+                // itself sets only when a list's last object is removed).
                 BindingSource panelSource = binding.PanelControl.bindingSource;
                 panelSource.Position = 0;
                 IList list = dataSource as IList;
