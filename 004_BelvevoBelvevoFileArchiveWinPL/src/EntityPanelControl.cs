@@ -156,25 +156,13 @@ namespace Belvevo.BelvevoFileArchive.WinPL
 
         private void bindingSource_Changed(object sender, EventArgs e)
         {
-            // Mono's bindings leave the editors as they were when the list is empty.
-            if (bindingSource.Count == 0)
-            {
-                foreach (Control control in FormView_LayoutControl.Controls)
-                {
-                    BaseEdit edit = control as BaseEdit;
-                    if (edit != null)
-                    {
-                        edit.EditValue = null;
-                    }
-                }
-            }
             ApplyReadOnlyStatus();
         }
 
         /// <summary>
         /// Asks GetControlReadOnlyStatus for every editor of the form view and every column of the
         /// grid and card views, by name, for the current object; a read-only panel also loses its
-        /// Append, Save and Delete.
+        /// Append, Save and Delete. With no objects the form view's editors are emptied.
         /// </summary>
         private void ApplyReadOnlyStatus()
         {
@@ -188,6 +176,11 @@ namespace Belvevo.BelvevoFileArchive.WinPL
                 if (edit != null)
                 {
                     edit.Properties.ReadOnly = GetControlReadOnlyStatus(current, edit.Name, newRow, panelReadOnly);
+                    // Mono's bindings leave the editors as they were when the list is empty.
+                    if (bindingSource.Count == 0)
+                    {
+                        edit.EditValue = null;
+                    }
                 }
             }
             foreach (ColumnView view in new ColumnView[] { GridView, CardView })
