@@ -76,7 +76,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 NewFolder(category);
                 ArchiveCategoryMainForm form = Open(new ArchiveCategoryMainForm(), FindCategory(category.CategoryName));
 
-                Assert.True(CloseMessageBox(() => Tool(form.parentArchiveCategoryPanelControl, "Delete")));
+                Assert.Contains("foreign key", CloseMessageBox(() => Tool(form.parentArchiveCategoryPanelControl, "Delete")));
                 Assert.NotNull(Repository().GetArchiveCategory(category.ObjectId.Value));
                 Assert.Single(form.objectListListBox.Items);
             });
@@ -444,10 +444,10 @@ namespace Belvevo.BelvevoFileArchive.Tests
             Pump();
         }
 
-        /// <summary>Does the action and closes the message box it shows; true when one was shown.</summary>
-        private static bool CloseMessageBox(Action action)
+        /// <summary>Does the action and closes the message box it shows; the box's text, null when none was shown.</summary>
+        private static string CloseMessageBox(Action action)
         {
-            bool shown = false;
+            string shown = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 200;
             timer.Tick += delegate
@@ -455,7 +455,7 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
                 if (box != null)
                 {
-                    shown = true;
+                    shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                     box.Close();
                 }
             };

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using Belvevo.BelvevoFileArchive.BL;
 using Belvevo.BelvevoFileArchive.DAL;
 using Belvevo.BelvevoFileArchive.WinPL;
@@ -53,6 +54,23 @@ namespace Belvevo.BelvevoFileArchive.Tests
 
                 ArchiveCategoryMainForm opened = Assert.IsType<ArchiveCategoryMainForm>(window.ActiveMdiChild);
                 Assert.Equal(category.ObjectId, ((ArchiveCategory)opened.rootPanelControl.bindingSource[0]).ObjectId);
+            });
+        }
+
+        [Fact]
+        public void AFormShowingAFileWithoutAttachmentCloses()
+        {
+            OnScreen(() =>
+            {
+                MainWindow window = new MainWindow();
+                window.Show();
+                window.OpenMainForm(EntityClass.ArchivedFile, FindFile(NewFile(NewCategory(Unique("category")), null)));
+                Pump();
+                Form form = window.ActiveMdiChild;
+                form.Close();
+                Pump();
+
+                Assert.True(form.IsDisposed);
             });
         }
 

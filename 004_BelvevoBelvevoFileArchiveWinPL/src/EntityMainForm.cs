@@ -230,8 +230,10 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             }
             catch (DALException exception)
             {
-                // A save or delete the database refused (a collision, a row still referenced).
-                MessageBox.Show(this, exception.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // A save or delete the database refused (a collision, a row still referenced): the
+                // database's reason is the inner exception.
+                string reason = exception.InnerException != null ? Environment.NewLine + exception.InnerException.Message : "";
+                MessageBox.Show(this, exception.Message + reason, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -185,6 +185,16 @@ namespace DevExpress.XtraEditors
             return !type.IsValueType || Nullable.GetUnderlyingType(type) != null;
         }
 
+        /// <summary>
+        /// Writes what the user changed, as leaving the editor does. Mono's bindings would write back the
+        /// shown value instead: DBNull for an empty one, which a string or FileAttachment member refuses, and
+        /// that refusal cancels the form's close.
+        /// </summary>
+        protected override void OnValidating(CancelEventArgs e)
+        {
+            DoValidate();
+        }
+
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
