@@ -329,29 +329,69 @@ namespace Belvevo.BelvevoFileArchive.Tests
             OnScreen(() =>
             {
                 string type = Unique("type");
-                NewLog(type);
-                ActivityLogMainForm form = Open(new ActivityLogMainForm(), Repository().FindActivityLog(-1, new SearchCondition()
-                    .AppendSearchCondition(ActivityLogPropertyName.ActivityType, SearchConditionExpressionOperator.Equal, type)));
-                var panel = form.parentActivityLogPanelControl;
-                Tool(panel, "GridView");
+                var panel = OpenLogGrid(type).parentActivityLogPanelControl;
                 DataGridView grid = panel.GridView.DataGridView;
-                int column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "ActivityType").Index;
-                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[column];
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
                 Pump();
-                grid.CurrentCell = grid.Rows[0].Cells[column];
+                grid.CurrentCell = grid.Rows[0].Cells[0];
                 Pump();
                 Assert.Single(panel.bindingSource);
 
-                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[column];
-                grid.BeginEdit(true);
-                grid.EditingControl.Controls.Cast<Control>().First(c => c.Visible).Controls.OfType<TextBox>().First().Text = type;
-                Pump();
-                grid.CurrentCell = grid.Rows[0].Cells[column];
+                EditNewItemRow(grid, type);
+                grid.CurrentCell = grid.Rows[0].Cells[0];
                 Pump();
                 Tool(panel, "Save");
-                Assert.Equal(2, Repository().FindActivityLog(-1, new SearchCondition()
-                    .AppendSearchCondition(ActivityLogPropertyName.ActivityType, SearchConditionExpressionOperator.Equal, type)).Count);
+                Assert.Equal(2, FindLogs(type).Count);
             });
+        }
+
+        [Fact]
+        public void LeavingTheGridFromItsNewItemRowOrSavingThereStoresOnlyATypedRow()
+        {
+            OnScreen(() =>
+            {
+                string type = Unique("type");
+                ActivityLogMainForm form = OpenLogGrid(type);
+                var panel = form.parentActivityLogPanelControl;
+                DataGridView grid = panel.GridView.DataGridView;
+                grid.Focus();
+                EditNewItemRow(grid, null);
+                form.objectListListBox.Focus();
+                Pump();
+                Tool(panel, "Save");
+                Assert.Single(FindLogs(type));
+
+                EditNewItemRow(grid, type);
+                Tool(panel, "Save");
+                Assert.Equal(2, FindLogs(type).Count);
+            });
+        }
+
+        /// <summary>A log of the type, shown in its main form's grid view.</summary>
+        private static ActivityLogMainForm OpenLogGrid(string type)
+        {
+            NewLog(type);
+            ActivityLogMainForm form = Open(new ActivityLogMainForm(), FindLogs(type));
+            Tool(form.parentActivityLogPanelControl, "GridView");
+            return form;
+        }
+
+        /// <summary>Opens an editor on the grid's new-item row and types the text into it, if one is given.</summary>
+        private static void EditNewItemRow(DataGridView grid, string text)
+        {
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+            grid.BeginEdit(true);
+            if (text != null)
+            {
+                grid.EditingControl.Controls.Cast<Control>().First(c => c.Visible).Controls.OfType<TextBox>().First().Text = text;
+            }
+            Pump();
+        }
+
+        private static IEntityList FindLogs(string type)
+        {
+            return Repository().FindActivityLog(-1, new SearchCondition()
+                .AppendSearchCondition(ActivityLogPropertyName.ActivityType, SearchConditionExpressionOperator.Equal, type));
         }
 
         private static IEntityList FindCategory(string name)

@@ -159,6 +159,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL
                 // swap starts from the first object, or from none for an empty list (a position Mono
                 // itself sets only when a list's last object is removed).
                 BindingSource panelSource = binding.PanelControl.bindingSource;
+                binding.PanelControl.GridView.CloseEditor();
                 panelSource.Position = 0;
                 IList list = dataSource as IList;
                 if (list == null || list.Count == 0)
@@ -183,6 +184,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             EntityPanelControl panel = (EntityPanelControl)sender;
             // Writes the value being edited to its object: clicking the toolbar does not leave
             // the editor.
+            panel.GridView.CloseEditor();
             foreach (Control control in panel.FormView_LayoutControl.Controls)
             {
                 BaseEdit edit = control as BaseEdit;

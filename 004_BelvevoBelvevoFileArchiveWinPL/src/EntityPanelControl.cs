@@ -120,8 +120,8 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             {
                 if (!panelReadOnly)
                 {
-                    // Mono's grid adds a row of its own when the new object becomes current while
-                    // its current cell is on the new-item row, so that row is off meanwhile.
+                    // Mono's grid puts the row of an object added to its list after its new-item
+                    // row, so that row is off meanwhile.
                     NewItemRowPosition newItemRowPosition = GridView.OptionsView.NewItemRowPosition;
                     GridView.OptionsView.NewItemRowPosition = NewItemRowPosition.None;
                     // Mono's BindingSource does not move to the new object itself.

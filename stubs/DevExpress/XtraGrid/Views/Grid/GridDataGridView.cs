@@ -2,9 +2,11 @@
 // that shows a GridView, its cell (display text from the column's ColumnEdit) and the editing control that hosts
 // the ColumnEdit's own editor (RepositoryItem.CreateEditor) in the cell being edited.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -66,115 +68,109 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.Dispose(disposing);
         }
 
-        private int settingCurrentCell;
-        private bool settling;
-        private bool newRowAdded;
+        // The object added on the new-item row while its row is current, the list it went to, and whether a value
+        // was written to it.
+        private object addedItem;
+        private IList addedList;
+        private bool addedItemEdited;
 
-        /// <summary>Set by the editing control when the user changes a value (Mono's grid keeps no dirty state).</summary>
-        internal bool newRowEdited;
+        /// <summary>
+        /// Mono's grid adds an object whenever the current cell lands on the new-item row; here that row holds
+        /// none until an editor opens on it (BeginEdit).
+        /// </summary>
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// An editor opening on the new-item row first adds the object, on a row of its own above the new-item
+        /// row (Mono puts a row added to the list after the new-item row while that row is there), and opens there.
+        /// </summary>
+        public override bool BeginEdit(bool selectAll)
+        {
+            if (CurrentCell != null && CurrentCell.RowIndex == NewRowIndex && !CurrentCell.ReadOnly && boundSource != null)
+            {
+                int column = CurrentCell.ColumnIndex;
+                AllowUserToAddRows = false;
+                addedList = boundSource.List;
+                addedItem = boundSource.AddNew();
+                addedItemEdited = false;
+                AllowUserToAddRows = true;
+                CurrentCell = Rows[addedList.IndexOf(addedItem)].Cells[column];
+            }
+            return base.BeginEdit(selectAll);
+        }
+
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            addedItemEdited = true;
+            base.OnCellValueChanged(e);
+        }
+
+        /// <summary>
+        /// Ends the edit; the object added on the new-item row is dropped unless a value was written to it, as in
+        /// the grid this stands in for. False while the editor holds a refused value.
+        /// </summary>
+        internal bool SettleAddedItem(DataGridViewDataErrorContexts context)
+        {
+            if (!EndEdit(context))
+            {
+                return false;
+            }
+            object item = addedItem;
+            addedItem = null;
+            if (item != null && !addedItemEdited)
+            {
+                addedList.Remove(item);
+            }
+            return true;
+        }
 
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress,
             bool validateCurrentCell, bool throughMouseClick)
         {
-            settingCurrentCell++;
-            try
+            if (addedItem != null && CurrentCell != null && rowIndex != CurrentCell.RowIndex
+                && CurrentCell.OwningRow.DataBoundItem == addedItem)
             {
-                if (settingCurrentCell == 1 && CurrentCell != null && rowIndex != CurrentCell.RowIndex)
+                int addedRow = CurrentCell.RowIndex, rowCount = RowCount;
+                if (!SettleAddedItem(DataGridViewDataErrorContexts.Commit))
                 {
-                    SettleAddedRow();
+                    return false;
                 }
-                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+                if (RowCount < rowCount && rowIndex > addedRow)
+                {
+                    rowIndex--;
+                }
             }
-            finally
-            {
-                settingCurrentCell--;
-            }
+            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
         }
 
-        protected override void OnMouseDown(MouseEventArgs e)
+        protected override void OnLeave(EventArgs e)
         {
-            // Mono ends the edit before it moves the current cell to the cell clicked, and ending it on the
-            // new-item row moves the current cell by itself; that move adds no object.
-            HitTestInfo hit = HitTest(e.X, e.Y);
-            settling = true;
-            try
-            {
-                if (CurrentCell != null && hit.RowIndex >= 0 && hit.RowIndex != CurrentCell.RowIndex)
-                {
-                    SettleAddedRow();
-                }
-                EndEdit();
-            }
-            finally
-            {
-                settling = false;
-            }
-            base.OnMouseDown(e);
+            SettleAddedItem(DataGridViewDataErrorContexts.LeaveControl);
+            base.OnLeave(e);
         }
 
+        /// <summary>Escape closes the editor, and the grid takes the keys again (Mono leaves them to the hidden editor).</summary>
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
-            if (e.KeyCode != Keys.Escape)
+            bool processed = base.ProcessDataGridViewKey(e);
+            if (processed && e.KeyCode == Keys.Escape)
             {
-                return base.ProcessDataGridViewKey(e);
+                Focus();
             }
-            // Escape while editing on the new-item row cancels the object added there, and Mono then moves the
-            // current cell back onto that row by itself; that move adds no object.
-            if (IsCurrentCellInEditMode && CurrentCell.RowIndex == NewRowIndex)
-            {
-                newRowAdded = false;
-            }
-            settling = true;
-            try
-            {
-                return base.ProcessDataGridViewKey(e);
-            }
-            finally
-            {
-                settling = false;
-            }
+            return processed;
         }
 
-        /// <summary>
-        /// The row of the object added on the new-item row is being left: the object is cancelled unless the user
-        /// edited it, as in the grid this stands in for. Mono would keep it, and add another.
-        /// </summary>
-        private void SettleAddedRow()
+        /// <summary>A click on a row's header makes that row current, as a click on one of its cells does.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
         {
-            if (!newRowAdded)
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader)
             {
-                return;
+                CurrentCell = Rows[hit.RowIndex].Cells[Math.Max(0, CurrentCellAddress.X)];
             }
-            newRowAdded = false;
-            bool wasSettling = settling;
-            settling = true;
-            try
-            {
-                if (newRowEdited)
-                {
-                    EndEdit();
-                }
-                else if (CurrentCell.RowIndex == NewRowIndex)
-                {
-                    CancelEdit();
-                }
-            }
-            finally
-            {
-                settling = wasSettling;
-            }
-        }
-
-        // Mono's DataGridView adds an object whenever the current cell lands on the new-item row, also while it
-        // moves the current cell itself; only the user's own move onto that row adds one.
-        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
-        {
-            if (settingCurrentCell <= 1 && !settling && !newRowAdded)
-            {
-                base.OnUserAddedRow(e);
-                newRowAdded = true;
-                newRowEdited = false;
-            }
+            base.OnMouseDown(e);
         }
 
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
@@ -359,6 +355,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>A closed editor is hidden (Mono leaves that to the cell).</summary>
+        public override void DetachEditingControl()
+        {
+            if (DataGridView != null && DataGridView.EditingControl != null)
+            {
+                DataGridView.EditingControl.Visible = false;
+            }
+        }
+
         private object ConvertToValueType(object value)
         {
             Type type = ValueType;
@@ -515,6 +520,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>Mono hands the key that opened the editor to this control: it is typed into the editor's text box.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            TextBox box = editor != null ? editor.Controls.OfType<TextBox>().FirstOrDefault() : null;
+            if (box != null && !box.ReadOnly && !char.IsControl(e.KeyChar))
+            {
+                box.SelectedText = e.KeyChar.ToString();
+            }
+        }
+
         private void Editor_EditValueChanged(object sender, EventArgs e)
         {
             if (loading || sender != editor)
@@ -525,7 +541,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (EditingControlDataGridView != null)
             {
                 EditingControlDataGridView.NotifyCurrentCellDirty(true);
-                ((GridDataGridView)EditingControlDataGridView).newRowEdited = true;
             }
         }
 

@@ -3,8 +3,9 @@
 // Width/MinWidth). A cell shows its ColumnEdit's display text and is edited in that repository item's own
 // editor (text, memo, lookup, ...), unless OptionsColumn.AllowEdit is false; OptionsColumn.ReadOnly opens the
 // editor read-only. The current row follows the BindingSource; OptionsSelection.MultiSelect allows selecting
-// several rows. NewItemRowPosition other than None shows the DataGridView's new-row line; the object added there is
-// cancelled when its row is left unedited.
+// several rows. NewItemRowPosition other than None shows the DataGridView's new-row line; an object is added
+// there when an editor opens on it, and dropped when its row or the grid is left, or CloseEditor is called, with
+// no value written to it.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -147,6 +148,18 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     column.SetWidthFromView(gridColumn.Width);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Writes the value being edited to its row and closes the editor; an object added on the new-item row stays
+        /// only when a value was written to it.
+        /// </summary>
+        public void CloseEditor()
+        {
+            if (dataGridView != null)
+            {
+                dataGridView.SettleAddedItem(DataGridViewDataErrorContexts.Commit);
             }
         }
 
