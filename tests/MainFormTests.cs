@@ -331,9 +331,8 @@ namespace Belvevo.BelvevoFileArchive.Tests
                 string type = Unique("type");
                 var panel = OpenLogGrid(type).parentActivityLogPanelControl;
                 DataGridView grid = panel.GridView.DataGridView;
+                EditNewItemRow(grid, null);
                 grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
-                Pump();
-                grid.CurrentCell = grid.Rows[0].Cells[0];
                 Pump();
                 Assert.Single(panel.bindingSource);
 

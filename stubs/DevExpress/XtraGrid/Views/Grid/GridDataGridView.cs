@@ -117,32 +117,46 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return false;
             }
-            object item = addedItem;
-            addedItem = null;
-            if (item != null && !addedItemEdited)
-            {
-                addedList.Remove(item);
-            }
+            ReleaseAddedItem()();
             return true;
+        }
+
+        /// <summary>Forgets the object added on the new-item row; the action returned drops it if it was not edited.</summary>
+        private MethodInvoker ReleaseAddedItem()
+        {
+            object item = addedItem;
+            IList list = addedList;
+            bool drop = item != null && !addedItemEdited;
+            addedItem = null;
+            return delegate
+            {
+                if (drop)
+                {
+                    list.Remove(item);
+                    // Mono keeps the current cell's old row index when a row above it goes.
+                    if (CurrentCell != null)
+                    {
+                        CurrentCell = CurrentCell;
+                    }
+                }
+            };
         }
 
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress,
             bool validateCurrentCell, bool throughMouseClick)
         {
-            if (addedItem != null && CurrentCell != null && rowIndex != CurrentCell.RowIndex
-                && CurrentCell.OwningRow.DataBoundItem == addedItem)
+            bool leavingAddedItem = addedItem != null && CurrentCell != null && rowIndex != CurrentCell.RowIndex
+                && CurrentCell.OwningRow.DataBoundItem == addedItem;
+            if (!base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
             {
-                int addedRow = CurrentCell.RowIndex, rowCount = RowCount;
-                if (!SettleAddedItem(DataGridViewDataErrorContexts.Commit))
-                {
-                    return false;
-                }
-                if (RowCount < rowCount && rowIndex > addedRow)
-                {
-                    rowIndex--;
-                }
+                return false;
             }
-            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            if (leavingAddedItem)
+            {
+                // Mono's move goes on with the row indexes it has, so the row goes once the move has ended.
+                BeginInvoke(ReleaseAddedItem());
+            }
+            return true;
         }
 
         protected override void OnLeave(EventArgs e)
