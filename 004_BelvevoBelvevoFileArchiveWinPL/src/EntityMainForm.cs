@@ -155,11 +155,12 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             object dataSource = property != null ? property.GetValue(current) : noObjectDataSource;
             if (binding.PanelControl.bindingSource.DataSource != dataSource)
             {
+                // A grid's open editor writes to the list it was opened on.
+                binding.PanelControl.GridView.CloseEditor();
                 // Mono keeps the old position through the swap, which a shorter list may not have: the
                 // swap starts from the first object, or from none for an empty list (a position Mono
                 // itself sets only when a list's last object is removed).
                 BindingSource panelSource = binding.PanelControl.bindingSource;
-                binding.PanelControl.GridView.CloseEditor();
                 panelSource.Position = 0;
                 IList list = dataSource as IList;
                 if (list == null || list.Count == 0)
