@@ -237,6 +237,28 @@ namespace Belvevo.BelvevoFileArchive.Tests
         }
 
         [Fact]
+        public void ALookupMovedByAKeySavesTheRowItMovedTo()
+        {
+            OnScreen(() =>
+            {
+                ArchiveCategory category = NewCategory(Unique("category"));
+                NewFolder(category);
+                ArchivedFile file = NewFile(category, null);
+                ArchivedFileMainForm form = Open(new ArchivedFileMainForm(), FindFile(file));
+                var panel = form.parentArchivedFilePanelControl;
+                LookUpEdit lookup = panel.parentRelatedWatchedFolderEntityObjectId_LcbEntityLookupEdit;
+                ComboBox combo = lookup.Controls.OfType<ComboBox>().First();
+                combo.Focus();
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(combo, new object[] { new KeyEventArgs(Keys.Up) });
+                Tool(panel, "Save");
+
+                WatchedFolder moved = (WatchedFolder)((IList)lookup.Properties.DataSource)[combo.SelectedIndex];
+                Assert.Equal(moved.WatchedFolderId, ((ArchivedFile)Repository().GetArchivedFile(file.ObjectId.Value)).WatchedFolderId);
+            });
+        }
+
+        [Fact]
         public void ArchivedFileFormAttachesAFileAndSavesItBackToAFile()
         {
             string attached = Path.Combine(Path.GetTempPath(), Unique("attach").Replace(' ', '_') + ".txt");
@@ -470,7 +492,6 @@ namespace Belvevo.BelvevoFileArchive.Tests
             IList rows = (IList)edit.Properties.DataSource;
             combo.Focus();
             combo.SelectedIndex = rows.Cast<object>().ToList().FindIndex(row => objectId.Equals(row.GetType().GetProperty("ObjectId").GetValue(row)));
-            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
             Pump();
         }
 

@@ -190,6 +190,28 @@ namespace Belvevo.BelvevoFileArchive.Tests
         }
 
         [Fact]
+        public void AFindWithFewerResultsThanTheCurrentRowShowsThemFromTheFirst()
+        {
+            string name = Unique("category");
+            NewCategory(name);
+            NewCategory(Unique("category"));
+            NewCategory(Unique("category"));
+
+            InMainWindow("Archive Category", (main, form) =>
+            {
+                var control = ((ArchiveCategorySearchForm)form).entitySearchControl;
+                Click(form, "Find");
+                DataGridView grid = control.mainGridView.DataGridView;
+                grid.CurrentCell = grid.Rows[control.mainGridView.RowCount - 1].Cells[0];
+
+                control.categoryName_LftbTextEdit.EditValue = name;
+                Click(form, "Find");
+                Assert.Equal(name, ((ArchiveCategory)Assert.Single(Rows(control.mainGridView))).CategoryName);
+                Assert.Equal(0, grid.CurrentCell.RowIndex);
+            });
+        }
+
+        [Fact]
         public void TextWithoutAWildcardIsFoundAnywhereAndAPatternIsTakenAsTyped()
         {
             // GetTextFilterValue: "scan" becomes "%scan%"; "tax%" stays a starts-with pattern.

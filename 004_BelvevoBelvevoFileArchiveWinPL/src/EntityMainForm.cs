@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
@@ -157,18 +156,10 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             {
                 // A grid's open editor writes to the list it was opened on.
                 binding.PanelControl.GridView.CloseEditor();
-                // Mono keeps the old position through the swap, which a shorter list may not have: the
-                // swap starts from the first object, or from none for an empty list (a position Mono
-                // itself sets only when a list's last object is removed).
-                BindingSource panelSource = binding.PanelControl.bindingSource;
-                panelSource.Position = 0;
-                IList list = dataSource as IList;
-                if (list == null || list.Count == 0)
-                {
-                    typeof(CurrencyManager).GetField("listposition", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .SetValue(panelSource.CurrencyManager, -1);
-                }
-                panelSource.DataSource = dataSource;
+                // Mono keeps the old position through the swap, which a shorter list may not have and
+                // where its form view's editors would read: the swap starts from the first object.
+                binding.PanelControl.bindingSource.Position = 0;
+                binding.PanelControl.bindingSource.DataSource = dataSource;
             }
         }
 

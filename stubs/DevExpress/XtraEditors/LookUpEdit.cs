@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors
             comboBox.DrawMode = DrawMode.OwnerDrawFixed;
             comboBox.Dock = DockStyle.Fill;
             comboBox.DrawItem += ComboBox_DrawItem;
-            comboBox.SelectionChangeCommitted += ComboBox_SelectionChangeCommitted;
+            comboBox.SelectedIndexChanged += ComboBox_SelectedIndexChanged;
             comboBox.KeyDown += ComboBox_KeyDown;
             comboBox.Validated += ComboBox_Validated;
             TextBox.Visible = false;
@@ -142,7 +142,8 @@ namespace DevExpress.XtraEditors
             return -1;
         }
 
-        private void ComboBox_SelectionChangeCommitted(object sender, EventArgs e)
+        // A row picked by the mouse or the keys (Mono commits only a mouse pick); not one only shown.
+        private void ComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (showing || IsReadOnly)
             {

@@ -37,13 +37,25 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (boundSource != null)
             {
                 boundSource.DataSourceChanged -= BoundSource_DataSourceChanged;
+                boundSource.CurrencyManager.MetaDataChanged -= CurrencyManager_MetaDataChanged;
             }
             boundSource = DataSource as BindingSource;
             if (boundSource != null)
             {
                 boundSource.DataSourceChanged += BoundSource_DataSourceChanged;
+                boundSource.CurrencyManager.MetaDataChanged += CurrencyManager_MetaDataChanged;
             }
             base.OnDataSourceChanged(e);
+        }
+
+        // Mono keeps the old position through a list swap and reloads the rows at it, which a shorter list may
+        // not have: the new list is shown from its first object (none when empty), as in the grid this stands
+        // in for. Refresh first brings the position within the new list.
+        private void CurrencyManager_MetaDataChanged(object sender, EventArgs e)
+        {
+            CurrencyManager manager = (CurrencyManager)sender;
+            manager.Refresh();
+            manager.Position = 0;
         }
 
         // Mono's DataGridView finds each column's member only when bound (a list change just reloads the rows), so
@@ -63,6 +75,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (disposing && boundSource != null)
             {
                 boundSource.DataSourceChanged -= BoundSource_DataSourceChanged;
+                boundSource.CurrencyManager.MetaDataChanged -= CurrencyManager_MetaDataChanged;
                 boundSource = null;
             }
             base.Dispose(disposing);
