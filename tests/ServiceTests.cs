@@ -22,6 +22,14 @@ namespace Belvevo.BelvevoFileArchive.Tests
             }
         }
 
+        private class UnreachableDatabaseFactory : ClassFactory
+        {
+            public override Repository GetDALRepository()
+            {
+                throw new InvalidOperationException("no database");
+            }
+        }
+
         private static ActivityLogList LogEntries(string start)
         {
             return (ActivityLogList)RepositoryTests.Repository().FindActivityLog(-1, new SearchCondition().AppendSearchCondition(
@@ -66,6 +74,30 @@ namespace Belvevo.BelvevoFileArchive.Tests
 
             Assert.Single(LogEntries("Error reading from folder " + missing));
             Assert.False(File.Exists(Path.Combine(path, "after.txt")));
+        }
+
+        [Fact]
+        public void APollThatFailsLeavesTheNextPollToRun()
+        {
+            string path = Path.Combine(Path.GetTempPath(), RepositoryTests.Unique("inbox").Replace(' ', '-'));
+            Directory.CreateDirectory(path);
+            File.WriteAllText(Path.Combine(path, "later.txt"), "x");
+            NewFolder(RepositoryTests.NewCategory(RepositoryTests.Unique("category")), path);
+            PollingService service = new PollingService();
+            IClassFactory factory = Global.ClassFactory;
+            Global.ClassFactory = new UnreachableDatabaseFactory();
+            try
+            {
+                Assert.ThrowsAny<NullReferenceException>(() => service.Poll());
+            }
+            finally
+            {
+                Global.ClassFactory = factory;
+            }
+
+            service.Poll();
+
+            Assert.False(File.Exists(Path.Combine(path, "later.txt")));
         }
     }
 }

@@ -116,6 +116,9 @@ namespace ProcessWatchedFolders
         {
             _AppEventLog.WriteEntry("Belvevo File Archive Service Stop");
 
+            // No tick may run after the repository is closed; OnStart enables the timer again.
+            _Timer1.Enabled = false;
+
             // close the repository
             if (sharedRepository != null)
                 sharedRepository.Close();
@@ -149,8 +152,15 @@ namespace ProcessWatchedFolders
                 }
 
                 jobInProcess = true;
-                pollForFiles();
-                jobInProcess = false;
+                try
+                {
+                    pollForFiles();
+                }
+                finally
+                {
+                    // Reset even when the poll throws, so the next tick polls again.
+                    jobInProcess = false;
+                }
 
                 if (sharedRepository != null)
                     sharedRepository.Close();
@@ -197,12 +207,11 @@ namespace ProcessWatchedFolders
         {
             // The whole file is read into memory in one call. Length is cast to int, so the read
             // is limited to int.MaxValue bytes.
-            FileStream fs = new FileStream(fileToRead, FileMode.Open, FileAccess.Read);
-            BinaryReader sr = new BinaryReader(fs);
-            byte[] bytes = sr.ReadBytes((int)fs.Length);
-            sr.Close();
-            fs.Close();
-            return bytes;
+            using (FileStream fs = new FileStream(fileToRead, FileMode.Open, FileAccess.Read))
+            using (BinaryReader sr = new BinaryReader(fs))
+            {
+                return sr.ReadBytes((int)fs.Length);
+            }
         }
 
         /// <summary>
