@@ -32,6 +32,39 @@ namespace Belvevo.BelvevoFileArchive.Tests
         }
 
         [Fact]
+        public void PlainUpdateOfAnOutdatedCopyReturnsZeroAndKeepsTheNewerEdit()
+        {
+            ArchiveCategory category = RepositoryTests.NewCategory(RepositoryTests.Unique("category"));
+            ArchiveCategoryDataSource categories = new ArchiveCategoryDataSource();
+            ArchiveCategoryIdentifier categoryId = category.ObjectId.Value;
+            ArchiveCategory stale = categories.Select(categoryId)[0];
+            category.CategoryName = "newer";
+            Assert.Equal(1, categories.Update(category));
+            stale.CategoryName = "older";
+            Assert.Equal(0, categories.Update(stale));
+            Assert.Equal("newer", categories.Select(categoryId)[0].CategoryName);
+
+            ArchivedFile file = category.ChildRelatedArchivedFileList.AddNew();
+            RepositoryTests.Repository().SaveArchivedFile(file);
+            ArchivedFileDataSource files = new ArchivedFileDataSource();
+            ArchivedFile staleFile = files.Select(file.ObjectId.Value)[0];
+            file.Description = "newer";
+            Assert.Equal(1, files.Update(file));
+            staleFile.Description = "older";
+            Assert.Equal(0, files.Update(staleFile));
+            Assert.Equal("newer", files.Select(file.ObjectId.Value)[0].Description);
+
+            WatchedFolder folder = NewFolder(category);
+            WatchedFolderDataSource folders = new WatchedFolderDataSource();
+            WatchedFolder staleFolder = folders.Select(folder.ObjectId.Value)[0];
+            folder.Description = "newer";
+            Assert.Equal(1, folders.Update(folder));
+            staleFolder.Description = "older";
+            Assert.Equal(0, folders.Update(staleFolder));
+            Assert.Equal("newer", folders.Select(folder.ObjectId.Value)[0].Description);
+        }
+
+        [Fact]
         public void BufferedSourceCommitsInsertsUpdatesAndDeleteMarks()
         {
             ArchiveCategory category = RepositoryTests.NewCategory(RepositoryTests.Unique("category"));

@@ -157,6 +157,42 @@ namespace Belvevo.BelvevoFileArchive.Tests
         }
 
         [Fact]
+        public void CopiesOfAFolderOrFileAreTheSameOnlyUnderTheSameParents()
+        {
+            ArchiveCategory category = NewCategory(Unique("category"));
+            WatchedFolder folder = Helpers.NewFolder(category);
+            WatchedFolder folderCopy = (WatchedFolder)Repository().GetWatchedFolder(folder.ObjectId.Value);
+            Assert.True(folder.SameAs(folderCopy));
+            ArchivedFile file = category.ChildRelatedArchivedFileList.AddNew();
+            folder.ChildRelatedArchivedFileList.Add(file);
+            Repository().SaveArchivedFile(file);
+            ArchivedFile fileCopy = (ArchivedFile)Repository().GetArchivedFile(file.ObjectId.Value);
+            Assert.True(file.SameAs(fileCopy));
+
+            folderCopy.ParentRelatedArchiveCategoryEntityObjectId = NewCategory(Unique("other")).ObjectId;
+            fileCopy.ParentRelatedArchiveCategoryEntityObjectId = folderCopy.ParentRelatedArchiveCategoryEntityObjectId;
+            Assert.False(folder.SameAs(folderCopy));
+            Assert.False(file.SameAs(fileCopy));
+        }
+
+        [Fact]
+        public void AFolderReachedFromOneOfItsFilesListsAllItsFiles()
+        {
+            ArchiveCategory category = NewCategory(Unique("category"));
+            WatchedFolder folder = Helpers.NewFolder(category);
+            ArchivedFile[] files = { category.ChildRelatedArchivedFileList.AddNew(), category.ChildRelatedArchivedFileList.AddNew() };
+            foreach (ArchivedFile file in files)
+            {
+                folder.ChildRelatedArchivedFileList.Add(file);
+                Repository().SaveArchivedFile(file);
+            }
+
+            ArchivedFile loaded = (ArchivedFile)Repository().GetArchivedFile(files[1].ObjectId.Value);
+            Assert.Equal(2, loaded.ParentRelatedWatchedFolderEntityObject.ChildRelatedArchivedFileList.Count);
+            Assert.Equal(2, loaded.ParentRelatedArchiveCategoryEntityObject.ChildRelatedArchivedFileList.Count);
+        }
+
+        [Fact]
         public void LikeConditionFindsOnlyMatchingRows()
         {
             string tag = Unique("tag");

@@ -264,9 +264,9 @@ namespace Belvevo.BelvevoFileArchive.BL
 		{
 			get
 			{
-				// Lazy load on first access. Afterwards the cached list is returned even if stored
-				// data changes.
-				if (childRelatedArchivedFileListLoadStatus == LoadStatus.NotLoaded)
+				// Lazy load on the first access before a full load, also when single files were
+				// added. Afterwards the cached list is returned even if stored data changes.
+				if (childRelatedArchivedFileListLoadStatus != LoadStatus.Loaded)
 					LoadChildRelatedArchivedFileList();
 				return childRelatedArchivedFileList;
 			}
@@ -436,7 +436,7 @@ namespace Belvevo.BelvevoFileArchive.BL
 		{
 			get
 			{
-				if (childRelatedWatchedFolderListLoadStatus == LoadStatus.NotLoaded)
+				if (childRelatedWatchedFolderListLoadStatus != LoadStatus.Loaded)
 					LoadChildRelatedWatchedFolderList();
 				return childRelatedWatchedFolderList;
 			}

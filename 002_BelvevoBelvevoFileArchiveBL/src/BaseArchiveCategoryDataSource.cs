@@ -276,8 +276,9 @@ namespace Belvevo.BelvevoFileArchive.BL
     public int Update(
       ArchiveCategory archiveCategory )
     {
-      // The stored record is loaded and Sync copies only CategoryName onto it. The caller's id,
-      // audit fields and UpdateId are never copied onto that record.
+      // The stored record is loaded and Sync copies only CategoryName onto it. The caller's id
+      // and audit fields are never copied onto that record; its UpdateId is, so that an edit of
+      // an older version is refused as a collision.
       if ( !archiveCategory.ObjectId.HasValue )
         throw new InvalidOperationException( "Only preexisting entity objects can be updated." );
 
@@ -290,8 +291,17 @@ namespace Belvevo.BelvevoFileArchive.BL
       // Sync source and target entity object with target update ...
       Sync( archiveCategory, archiveCategory_Target, DataSourceOperation.Update );
 
+      archiveCategory_Target.UpdateId = archiveCategory.UpdateId;
+
       // Request update on target entity object ...
-      Repository.SaveArchiveCategory( archiveCategory_Target );
+      try
+      {
+        Repository.SaveArchiveCategory( archiveCategory_Target );
+      }
+      catch ( SingleCollisionException )
+      {
+        return 0;
+      }
 
       // Returns the number of updated objects ...
       return 1;

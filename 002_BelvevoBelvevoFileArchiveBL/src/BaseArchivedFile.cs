@@ -437,8 +437,8 @@ namespace Belvevo.BelvevoFileArchive.BL {
             ArchivedFile sourceObject = ((ArchivedFile) obj);
             if (base.SameAs(obj) &&
                     this.objectData.ObjectId == sourceObject.objectData.ObjectId &&
-                    !this.objectData.ParentRelatedArchiveCategoryEntityObjectId.HasValue &&
-                    !this.objectData.ParentRelatedWatchedFolderEntityObjectId.HasValue &&
+                    this.ParentRelatedArchiveCategoryEntityObjectId == sourceObject.ParentRelatedArchiveCategoryEntityObjectId &&
+                    this.ParentRelatedWatchedFolderEntityObjectId == sourceObject.ParentRelatedWatchedFolderEntityObjectId &&
                     this.objectData.Description == sourceObject.objectData.Description &&
                     this.objectData.FileAttachment == sourceObject.objectData.FileAttachment) return true;
             return false;

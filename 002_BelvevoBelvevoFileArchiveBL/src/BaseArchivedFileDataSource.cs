@@ -276,7 +276,8 @@ namespace Belvevo.BelvevoFileArchive.BL
       ArchivedFile archivedFile )
     {
       // The stored record is loaded and Sync copies only the editable fields onto it. The caller's
-      // id, audit fields and UpdateId are never copied onto that record.
+      // id and audit fields are never copied onto that record; its UpdateId is, so that an edit
+      // of an older version is refused as a collision.
       if ( !archivedFile.ObjectId.HasValue )
         throw new InvalidOperationException( "Only preexisting entity objects can be updated." );
 
@@ -289,8 +290,17 @@ namespace Belvevo.BelvevoFileArchive.BL
       // Sync source and target entity object with target update ...
       Sync( archivedFile, archivedFile_Target, DataSourceOperation.Update );
 
+      archivedFile_Target.UpdateId = archivedFile.UpdateId;
+
       // Request update on target entity object ...
-      Repository.SaveArchivedFile( archivedFile_Target );
+      try
+      {
+        Repository.SaveArchivedFile( archivedFile_Target );
+      }
+      catch ( SingleCollisionException )
+      {
+        return 0;
+      }
 
       // Returns the number of updated objects ...
       return 1;

@@ -422,7 +422,7 @@ namespace Belvevo.BelvevoFileArchive.BL {
         (
           base.SameAs(obj)
           && (compareObject.ObjectId == objectData.ObjectId)
-          && (objectData.ParentRelatedArchiveCategoryEntityObjectId == null)
+          && (ParentRelatedArchiveCategoryEntityObjectId == compareObject.ParentRelatedArchiveCategoryEntityObjectId)
           && (objectData.Description == compareObject.objectData.Description)
           && (objectData.UncOrLocalFolder == compareObject.objectData.UncOrLocalFolder)
         );
@@ -595,8 +595,9 @@ namespace Belvevo.BelvevoFileArchive.BL {
     {
       get
       {
-        // The first read triggers a full load; after that the list is returned as it is.
-        if (childRelatedArchivedFileListLoadStatus == LoadStatus.NotLoaded) LoadChildRelatedArchivedFileList();
+        // A read before a full load (none yet, or only single files added) loads the stored
+        // files; after that the list is returned as it is.
+        if (childRelatedArchivedFileListLoadStatus != LoadStatus.Loaded) LoadChildRelatedArchivedFileList();
         return childRelatedArchivedFileList;
       }
     }

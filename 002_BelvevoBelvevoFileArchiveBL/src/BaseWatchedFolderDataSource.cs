@@ -286,7 +286,7 @@ public virtual WatchedFolderIdentifier Insert(WatchedFolder watchedFolder)
 /// <remarks>
 /// The watchedFolder must be an existing business object.
 /// </remarks>
-/// <returns>The number of objects updated. Always 1.</returns>
+/// <returns>The number of objects updated: 0 when the caller's version is outdated, else 1.</returns>
 [DataObjectMethod(DataObjectMethodType.Update, true)]
 public int Update(WatchedFolder watchedFolder)
 {
@@ -294,7 +294,8 @@ public int Update(WatchedFolder watchedFolder)
         throw new InvalidOperationException("Only preexisting entity objects can be updated.");
 
     // The stored record is loaded first so that fields Sync does not copy keep their stored values
-    // rather than the caller's. These include the audit fields and UpdateId.
+    // rather than the caller's. These include the audit fields; the caller's UpdateId is taken,
+    // so that an edit of an older version is refused as a collision.
     WatchedFolder existingWatchedFolder = (WatchedFolder)this.Repository.GetWatchedFolder(watchedFolder.ObjectId.Value);
 
     // A missing record is an error here rather than an insert, so Update never creates rows.
@@ -303,7 +304,16 @@ public int Update(WatchedFolder watchedFolder)
         
     Sync(watchedFolder, existingWatchedFolder, DataSourceOperation.Update);
 
-    this.Repository.SaveWatchedFolder(existingWatchedFolder);
+    existingWatchedFolder.UpdateId = watchedFolder.UpdateId;
+
+    try
+    {
+        this.Repository.SaveWatchedFolder(existingWatchedFolder);
+    }
+    catch (SingleCollisionException)
+    {
+        return 0;
+    }
     
 	return 1; // 1 object updated
 }
@@ -428,8 +438,8 @@ public static StringCollection ExportToCSV(WatchedFolderList watchedFolderList)
 protected virtual void Sync(WatchedFolder sourceWatchedFolder, WatchedFolder targetWatchedFolder, DataSourceOperation dataSourceOperation)
 {
 	// Only the parent category link, description and folder path are copied. This is the same for
-	// Create and Update, so the create and update fields and UpdateId are never taken from the
-	// caller.
+	// Create and Update, so the create and update fields and UpdateId are not taken from the
+	// caller here; Update takes the caller's UpdateId itself.
 	targetWatchedFolder.ParentRelatedArchiveCategoryEntityObjectId_DBObjectValue = sourceWatchedFolder.ParentRelatedArchiveCategoryEntityObjectId_DBObjectValue;
 	targetWatchedFolder.Description_DBObjectValue = sourceWatchedFolder.Description_DBObjectValue;
 	targetWatchedFolder.UncOrLocalFolder_DBObjectValue = sourceWatchedFolder.UncOrLocalFolder_DBObjectValue;
