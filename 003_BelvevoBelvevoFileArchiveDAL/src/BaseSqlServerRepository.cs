@@ -199,7 +199,14 @@ namespace Belvevo.BelvevoFileArchive.DAL
                 }
                 catch (SqlException)
                 {
-                    this.connection = new SqlConnection();
+                    // A new connection to the same database; the cached commands are bound to the
+                    // old one, so each is made again on its next use.
+                    this.connection = new SqlConnection(this.connection.ConnectionString);
+                    this.ResetCache();
+                    this.activityLogDeleteCmd = null;
+                    this.archiveCategoryDeleteCmd = null;
+                    this.archivedFileDeleteCmd = null;
+                    this.watchedFolderDeleteCmd = null;
                 }
                 this.connection.Open();
             }
@@ -328,6 +335,9 @@ namespace Belvevo.BelvevoFileArchive.DAL
         /// <returns></returns>
         public override IActivityLogList FindActivityLog(int maxCount, SearchCondition searchCondition, SortSpecification sortSpecification, IEntityObjectContext context)
         {
+            // Closed in finally as well, so a failure while reading leaves no reader open on a
+            // kept-open connection.
+            SqlDataReader sdr = null;
             // Builds a SELECT as text. Filter values always travel as @param_n parameters; only
             // maxCount, column names and the ORDER BY text are spliced in directly.
             try
@@ -393,7 +403,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
                 // The connection is opened only once the text and parameters are complete. The
                 // finally block still calls AfterCommandExecute on every path.
                 this.BeforeCommandExecute();
-                SqlDataReader sdr = cmd.ExecuteReader();
+                sdr = cmd.ExecuteReader();
                 IActivityLogList results = (IActivityLogList)classFactory.GetEntityListObject(EntityClass.ActivityLog);
 
                 // No matching rows give an empty list from the class factory, never null.
@@ -440,6 +450,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
             }
             finally
             {
+                if (sdr != null) sdr.Close();
                 this.AfterCommandExecute();
             }
         }
@@ -1364,6 +1375,9 @@ namespace Belvevo.BelvevoFileArchive.DAL
         /// <returns></returns>
         public override IArchiveCategoryList FindArchiveCategory(int maxCount, SearchCondition searchCondition, SortSpecification sortSpecification, IEntityObjectContext context)
         {
+            // Closed in finally as well, so a failure while reading leaves no reader open on a
+            // kept-open connection.
+            SqlDataReader sdr = null;
             try
             {
                 string cmdText = "SELECT ";
@@ -1418,7 +1432,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
                 cmd.CommandText = cmdText;
                 cmd.CommandType = CommandType.Text;
                 this.BeforeCommandExecute();
-                SqlDataReader sdr = cmd.ExecuteReader();
+                sdr = cmd.ExecuteReader();
                 IArchiveCategoryList results = (IArchiveCategoryList)classFactory.GetEntityListObject(EntityClass.ArchiveCategory);
 
                 // No rows give an empty list, never null.
@@ -1456,6 +1470,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
             }
             finally
             {
+                if (sdr != null) sdr.Close();
                 this.AfterCommandExecute();
             }
         }
@@ -2309,6 +2324,9 @@ namespace Belvevo.BelvevoFileArchive.DAL
         /// <returns></returns>
         public override IArchivedFileList FindArchivedFile(int maxCount, SearchCondition searchCondition, SortSpecification sortSpecification, IEntityObjectContext context)
         {
+            // Closed in finally as well, so a failure while reading leaves no reader open on a
+            // kept-open connection.
+            SqlDataReader sdr = null;
             try
             {
                 string cmdText = "SELECT ";
@@ -2370,7 +2388,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
                 cmd.CommandText = cmdText;
                 cmd.CommandType = CommandType.Text;
                 this.BeforeCommandExecute();
-                SqlDataReader sdr = cmd.ExecuteReader();
+                sdr = cmd.ExecuteReader();
                 IArchivedFileList results = (IArchivedFileList)classFactory.GetEntityListObject(EntityClass.ArchivedFile);
 
                 // No rows give an empty list, never null.
@@ -2409,6 +2427,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
             }
             finally
             {
+                if (sdr != null) sdr.Close();
                 this.AfterCommandExecute();
             }
         }
@@ -2632,7 +2651,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
                         if ((bool)cmd.Parameters["@p_file_attachment_is_null"].Value)
                             cobj.FileAttachment = null;
                         else
-                            cobj.FileAttachment = new FileAttachment((System.String)cmd.Parameters["@p_file_name"].Value, new PropertyLoad(cobj.FileAttachment_Load));
+                            cobj.FileAttachment = new FileAttachment(cmd.Parameters["@p_file_name"].Value as System.String, new PropertyLoad(cobj.FileAttachment_Load));
                         if (cmd.Parameters["@p_create_datetime"].Value == System.DBNull.Value) cobj.CreateTimestamp = null; else cobj.CreateTimestamp = (System.DateTime)cmd.Parameters["@p_create_datetime"].Value;
                         if (cmd.Parameters["@p_create_user"].Value == System.DBNull.Value) cobj.CreateUser = null; else cobj.CreateUser = (System.String)cmd.Parameters["@p_create_user"].Value;
                         if (cmd.Parameters["@p_update_datetime"].Value == System.DBNull.Value) cobj.LastUpdateTimestamp = null; else cobj.LastUpdateTimestamp = (System.DateTime)cmd.Parameters["@p_update_datetime"].Value;
@@ -3341,6 +3360,9 @@ namespace Belvevo.BelvevoFileArchive.DAL
         /// <returns></returns>
         public override IWatchedFolderList FindWatchedFolder(int maxCount, SearchCondition searchCondition, SortSpecification sortSpecification, IEntityObjectContext context)
         {
+            // Closed in finally as well, so a failure while reading leaves no reader open on a
+            // kept-open connection.
+            SqlDataReader sdr = null;
             try
             {
                 string cmdText = "SELECT ";
@@ -3397,7 +3419,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
                 cmd.CommandText = cmdText;
                 cmd.CommandType = CommandType.Text;
                 this.BeforeCommandExecute();
-                SqlDataReader sdr = cmd.ExecuteReader();
+                sdr = cmd.ExecuteReader();
                 IWatchedFolderList results = (IWatchedFolderList)classFactory.GetEntityListObject(EntityClass.WatchedFolder);
 
                 // No rows give an empty list, never null.
@@ -3436,6 +3458,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
             }
             finally
             {
+                if (sdr != null) sdr.Close();
                 this.AfterCommandExecute();
             }
         }
@@ -4344,7 +4367,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
             param.Direction = ParameterDirection.Output;
             param = cmd.Parameters.Add("@p_update_ts_", SqlDbType.DateTime, 0);
             param.Direction = ParameterDirection.Output;
-            param = cmd.Parameters.Add("@p_user_", SqlDbType.NVarChar, 32);
+            param = cmd.Parameters.Add("@p_user_", SqlDbType.NVarChar, 50);
             param.Direction = ParameterDirection.Output;
             // Size -1 declares varbinary(max), so the whole BLOB can come back in one output
             // parameter.
@@ -4553,7 +4576,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
             param.Direction = ParameterDirection.Output;
             param = cmd.Parameters.Add("@p_update_ts_", SqlDbType.DateTime, 0);
             param.Direction = ParameterDirection.Output;
-            param = cmd.Parameters.Add("@p_user_", SqlDbType.NVarChar, 32);
+            param = cmd.Parameters.Add("@p_user_", SqlDbType.NVarChar, 50);
             param.Direction = ParameterDirection.Output;
             param = cmd.Parameters.Add("@p_blob_", SqlDbType.VarBinary, -1);
             param.Direction = ParameterDirection.Output;
@@ -4794,7 +4817,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
             param.Direction = ParameterDirection.Output;
             param = cmd.Parameters.Add("@p_update_ts_", SqlDbType.DateTime, 0);
             param.Direction = ParameterDirection.Output;
-            param = cmd.Parameters.Add("@p_user_", SqlDbType.NVarChar, 32);
+            param = cmd.Parameters.Add("@p_user_", SqlDbType.NVarChar, 50);
             param.Direction = ParameterDirection.Output;
             param = cmd.Parameters.Add("@p_blob_", SqlDbType.VarBinary, -1);
             param.Direction = ParameterDirection.Output;
@@ -5023,7 +5046,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
             param.Direction = ParameterDirection.Output;
             param = cmd.Parameters.Add("@p_update_ts_", SqlDbType.DateTime, 0);
             param.Direction = ParameterDirection.Output;
-            param = cmd.Parameters.Add("@p_user_", SqlDbType.NVarChar, 32);
+            param = cmd.Parameters.Add("@p_user_", SqlDbType.NVarChar, 50);
             param.Direction = ParameterDirection.Output;
             param = cmd.Parameters.Add("@p_blob_", SqlDbType.VarBinary, -1);
             param.Direction = ParameterDirection.Output;

@@ -11,6 +11,8 @@ namespace System.Data.SqlClient
 
         public SqlConnection() { }
 
+        public SqlConnection(string connectionString) { ConnectionString = connectionString; }
+
         public string ConnectionString
         {
             get { return Inner.ConnectionString; }
