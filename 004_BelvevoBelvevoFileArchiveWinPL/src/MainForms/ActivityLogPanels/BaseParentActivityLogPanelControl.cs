@@ -59,6 +59,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ActivityLogPanels
             ((System.ComponentModel.ISupportInitialize)(this.formViewRoot_LayoutControlGroup)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridControl)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityLog_GridView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.activityLog_CardView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityType_LayoutControlItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityType_LtbTextEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityType_RepositoryItemTextEdit)).BeginInit();

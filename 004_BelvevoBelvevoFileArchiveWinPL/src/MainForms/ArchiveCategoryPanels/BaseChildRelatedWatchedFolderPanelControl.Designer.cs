@@ -217,6 +217,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchiveCategoryPanels
             ((global::System.ComponentModel.ISupportInitialize)(this.formViewRoot_LayoutControlGroup)).BeginInit();
             ((global::System.ComponentModel.ISupportInitialize)(this.gridControl)).BeginInit();
             ((global::System.ComponentModel.ISupportInitialize)(this.watchedFolder_GridView)).BeginInit();
+            ((global::System.ComponentModel.ISupportInitialize)(this.watchedFolder_CardView)).BeginInit();
             ((global::System.ComponentModel.ISupportInitialize)(this.description_RepositoryItemMemoExEdit)).BeginInit();
             ((global::System.ComponentModel.ISupportInitialize)(this.description_LayoutControlItem)).BeginInit();
             ((global::System.ComponentModel.ISupportInitialize)(this.description_LtbMemoEdit.Properties)).BeginInit();

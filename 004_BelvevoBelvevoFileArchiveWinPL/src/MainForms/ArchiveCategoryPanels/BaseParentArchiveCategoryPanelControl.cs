@@ -193,6 +193,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchiveCategoryPanels {
       ((System.ComponentModel.ISupportInitialize)(this.formViewRoot_LayoutControlGroup)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.gridControl)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.archiveCategory_GridView)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.archiveCategory_CardView)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.categoryName_RepositoryItemTextEdit)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.lastUpdateTimestamp_RepositoryItemTextEdit)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.categoryName_LayoutControlItem)).BeginInit();

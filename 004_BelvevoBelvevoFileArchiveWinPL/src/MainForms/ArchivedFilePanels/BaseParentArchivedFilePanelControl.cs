@@ -92,6 +92,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchivedFilePanels
 			((System.ComponentModel.ISupportInitialize)(this.formViewRoot_LayoutControlGroup)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.gridControl)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.archivedFile_GridView)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.archivedFile_CardView)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.description_LayoutControlItem)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.description_LtbMemoEdit.Properties)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.description_RepositoryItemMemoExEdit)).BeginInit();
