@@ -85,8 +85,8 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchControls {
 			}
 			finally {
 				this.Cursor = Cursors.Default;
+				resultsBindingSource.ResumeBinding();
 			}
-			resultsBindingSource.ResumeBinding();
 			// Columns are sized after binding resumes so widths fit the new rows.
 			SizeColumns();
 

@@ -123,11 +123,11 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchControls
 			}
 			finally
 			{
-				// Restored in finally so a failed search does not leave the wait cursor showing.
+				// Restored in finally so a failed search does not leave the wait cursor showing,
+				// nor the binding suspended.
 				this.Cursor = Cursors.Default;
+				this.resultsBindingSource.ResumeBinding();
 			}
-
-            this.resultsBindingSource.ResumeBinding();
 
 			this.SizeColumns();
 

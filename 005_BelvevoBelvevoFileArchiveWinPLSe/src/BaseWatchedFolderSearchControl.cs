@@ -153,11 +153,11 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchControls
             }
             finally
             {
-                // In the finally block so the wait cursor is cleared even when the search throws.
+                // In the finally block so the wait cursor is cleared and the binding resumed
+                // even when the search throws.
                 this.Cursor = Cursors.Default;
+                resultsBindingSource.ResumeBinding();
             }
-
-            resultsBindingSource.ResumeBinding();
 
             SizeColumns();
 
