@@ -99,15 +99,10 @@ namespace ProcessWatchedFolders
 
             _Timer1.Elapsed += new System.Timers.ElapsedEventHandler(this.OnElapsedTimeTimer1);
 
-            int timerInterval = 1000;           // 1000 is for millisecond resolution. Multiply this by number of seconds.
+            int millisecondsPerSecond = 1000;           // 1000 is for millisecond resolution. Multiply this by number of seconds.
 
-            double multiplier = 0.0;
-
-            //Timer Intervl is seconds
-            timerInterval = 1000;
             // 1000 * 120 = 120000 ms.
-            multiplier = timerInterval * pollingIntervalInSeconds;
-            _Timer1.Interval = multiplier;
+            _Timer1.Interval = millisecondsPerSecond * pollingIntervalInSeconds;
             _Timer1.Enabled = true;
 
         }
