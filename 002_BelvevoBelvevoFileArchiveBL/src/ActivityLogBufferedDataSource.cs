@@ -317,7 +317,7 @@ namespace Belvevo.BelvevoFileArchive.BL
 			}
 			else
 			{
-				activityLogList = (ActivityLogList)foundActivityLogList;
+				activityLogList = foundActivityLogList;
 			}
 		}
 

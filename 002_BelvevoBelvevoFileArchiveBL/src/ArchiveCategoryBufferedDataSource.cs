@@ -317,7 +317,7 @@ namespace Belvevo.BelvevoFileArchive.BL
 			}
 			else
 			{
-				archiveCategoryList = (ArchiveCategoryList)foundArchiveCategoryList;
+				archiveCategoryList = foundArchiveCategoryList;
 			}
 		}
 

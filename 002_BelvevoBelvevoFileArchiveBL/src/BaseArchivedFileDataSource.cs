@@ -415,10 +415,8 @@ namespace Belvevo.BelvevoFileArchive.BL
           sb.Append( archivedFile.Description.Replace( ',', ' ' ) );
         sb.Append( "," );
 
-        // The cast to object selects the object overload of Convert.ToString, and its result has
-        // commas replaced like every other field.
         if ( archivedFile.FileAttachment != null )
-          sb.Append( Convert.ToString( (object)archivedFile.FileAttachment, System.Globalization.CultureInfo.InvariantCulture ).Replace( ',', ' ' ) );
+          sb.Append( Convert.ToString( archivedFile.FileAttachment, System.Globalization.CultureInfo.InvariantCulture ).Replace( ',', ' ' ) );
         sb.Append( "," );
 
         if ( archivedFile.LastUpdateTimestamp.HasValue )

@@ -677,7 +677,7 @@ namespace Belvevo.BelvevoFileArchive.BL {
       {
         if (ObjectId != null)
         {
-          ArchivedFileList loadedList = (ArchivedFileList)((BaseRepository)Global.ClassFactory.GetDALRepository()).FindArchivedFile(-1, new SearchCondition()
+          ArchivedFileList loadedList = (ArchivedFileList)Global.ClassFactory.GetDALRepository().FindArchivedFile(-1, new SearchCondition()
             .AppendSearchCondition(ArchivedFilePropertyName.WatchedFolderEntityObjectId, SearchConditionExpressionOperator.Equal, ObjectId)
             , Context);
 
@@ -710,7 +710,7 @@ namespace Belvevo.BelvevoFileArchive.BL {
         {
           // A full load from the unloaded state takes the query result as the list itself, so no
           // merge is needed.
-          SetupChildRelatedArchivedFileList((ArchivedFileList)((BaseRepository)Global.ClassFactory.GetDALRepository()).FindArchivedFile(-1, new SearchCondition()
+          SetupChildRelatedArchivedFileList((ArchivedFileList)Global.ClassFactory.GetDALRepository().FindArchivedFile(-1, new SearchCondition()
             .AppendSearchCondition(ArchivedFilePropertyName.WatchedFolderEntityObjectId, SearchConditionExpressionOperator.Equal, ObjectId)
             , Context));
         }
@@ -824,7 +824,7 @@ namespace Belvevo.BelvevoFileArchive.BL {
     /// Loads the entity object collection containing objects related to the owning <see cref="ArchiveCategory"/> entity object.
     /// </summary>
     /// <remarks>
-    /// This method simply calls the <see cref="O:ArchiveCategory.LoadChildRelated WatchedFolderList(...)"/> method to ensure
+    /// This method simply calls the <see cref="O:ArchiveCategory.LoadChildRelatedWatchedFolderList(...)"/> method to ensure
     /// the collection is appropriately loaded, according to configuration settings.
     /// </remarks>
     public void LoadParentRelatedArchiveCategory_WatchedFolderList()
@@ -835,7 +835,7 @@ namespace Belvevo.BelvevoFileArchive.BL {
       {
         if (objectData.ParentRelatedArchiveCategoryEntityObjectId != null)
         {
-          ArchiveCategory archiveCategory = (ArchiveCategory)((BaseRepository)Global.ClassFactory.GetDALRepository())
+          ArchiveCategory archiveCategory = (ArchiveCategory)Global.ClassFactory.GetDALRepository()
             .GetArchiveCategory(
               (ArchiveCategoryIdentifier)objectData.ParentRelatedArchiveCategoryEntityObjectId,
               this.Context
