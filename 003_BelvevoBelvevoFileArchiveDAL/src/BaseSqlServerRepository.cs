@@ -1121,7 +1121,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
                 // command for the saving of the entity object. however, if this class
                 // should ever ascend or decend both of these call would have to changed to
                 // self-referential recursive calls in order to reflect the change.
-                bool isNew = this.SaveActivityLogEntityObjectCore(activityLog, ignoreCollision, saveLog);
+                this.SaveActivityLogEntityObjectCore(activityLog, ignoreCollision, saveLog);
             }
         }
 
@@ -2083,7 +2083,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
                 // command for the saving of the entity object. however, if this class
                 // should ever ascend or decend both of these call would have to changed to
                 // self-referential recursive calls in order to reflect the change.
-                bool isNew = this.SaveArchiveCategoryEntityObjectCore(archiveCategory, ignoreCollision, saveLog);
+                this.SaveArchiveCategoryEntityObjectCore(archiveCategory, ignoreCollision, saveLog);
             }
         }
 
@@ -3073,7 +3073,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
                 // command for the saving of the entity object. however, if this class
                 // should ever ascend or decend both of these call would have to changed to
                 // self-referential recursive calls in order to reflect the change.
-                bool isNew = this.SaveArchivedFileEntityObjectCore(archivedFile, ignoreCollision, saveLog);
+                this.SaveArchivedFileEntityObjectCore(archivedFile, ignoreCollision, saveLog);
             }
         }
 
@@ -4086,7 +4086,7 @@ namespace Belvevo.BelvevoFileArchive.DAL
                 // command for the saving of the entity object. however, if this class
                 // should ever ascend or decend both of these call would have to changed to
                 // self-referential recursive calls in order to reflect the change.
-                bool isNew = this.SaveWatchedFolderEntityObjectCore(watchedFolder, ignoreCollision, saveLog);
+                this.SaveWatchedFolderEntityObjectCore(watchedFolder, ignoreCollision, saveLog);
             }
         }
 
