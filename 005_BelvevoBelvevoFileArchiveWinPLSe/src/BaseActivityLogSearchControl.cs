@@ -103,15 +103,15 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchControls {
 
 		public override void Open() {
 
-			List<ActivityLog> rowHandlesList = GetSelectedActivityLogList();
+			List<ActivityLog> activityLogList = GetSelectedActivityLogList();
 
-			if (rowHandlesList.Count > 0) {
+			if (activityLogList.Count > 0) {
 
 				// Selected entries without an ObjectId are skipped, and no event is raised when
 				// none remain.
 				List<IIdentifier> selectedObjIdList = new List<IIdentifier>();
 
-				foreach (ActivityLog obj in rowHandlesList) {
+				foreach (ActivityLog obj in activityLogList) {
 
 					if (obj.ObjectId != null) {
 						selectedObjIdList.Add(obj.ObjectId.Value);

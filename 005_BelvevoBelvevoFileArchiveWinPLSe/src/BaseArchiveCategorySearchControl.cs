@@ -93,14 +93,13 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchControls
         	
         	System.String categoryName = this.GetTextFilterValue(this.categoryName_LftbTextEdit.EditValue);
         	
-        	System.Object categoryNameArgument = categoryName;
         	if (categoryName != null)
 			{
 				// The And is only prepended when a condition already exists, so more criteria can
 				// be appended in any order without a leading operator.
-				if (!((Belvevo.BelvevoFileArchive.DAL.BaseSearchCondition)compositeCondition).IsNullCondition())
-					((Belvevo.BelvevoFileArchive.DAL.BaseSearchCondition)compositeCondition).AppendOperator(SearchConditionOperator.And);
-                ((Belvevo.BelvevoFileArchive.DAL.BaseSearchCondition)compositeCondition).AppendSearchCondition(ArchiveCategoryPropertyName.CategoryName, SearchConditionExpressionOperator.Like, categoryNameArgument);
+				if (!compositeCondition.IsNullCondition())
+					compositeCondition.AppendOperator(SearchConditionOperator.And);
+                compositeCondition.AppendSearchCondition(ArchiveCategoryPropertyName.CategoryName, SearchConditionExpressionOperator.Like, categoryName);
 			}
         	
 			SortSpecification sortSpecification = this.SortSpecification;
@@ -116,8 +115,8 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchControls
 
 				// A condition with nothing appended is passed as null, so the repository applies
 				// no filter and returns up to MaxResultCount categories.
-				if (((Belvevo.BelvevoFileArchive.DAL.BaseSearchCondition)compositeCondition).IsNullCondition()) 
-					this.resultsBindingSource.DataSource = Belvevo.BelvevoFileArchive.BL.Global.ClassFactory.GetDALRepository().FindArchiveCategory(this.MaxResultCount, (Belvevo.BelvevoFileArchive.DAL.SearchCondition)null, sortSpecification);
+				if (compositeCondition.IsNullCondition()) 
+					this.resultsBindingSource.DataSource = Belvevo.BelvevoFileArchive.BL.Global.ClassFactory.GetDALRepository().FindArchiveCategory(this.MaxResultCount, null, sortSpecification);
                 else 
                     this.resultsBindingSource.DataSource = Belvevo.BelvevoFileArchive.BL.Global.ClassFactory.GetDALRepository().FindArchiveCategory(this.MaxResultCount, compositeCondition, sortSpecification);
 			}
