@@ -34,7 +34,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             InitializeComponent();
         }
 
-        protected virtual bool DesignMode1
+        protected virtual bool IsInDesignMode
         {
             get { return DesignMode; }
         }

@@ -38,7 +38,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL
             Controls.Add(dataNavigator);
         }
 
-        protected virtual bool DesignMode1
+        protected virtual bool IsInDesignMode
         {
             get { return DesignMode; }
         }
@@ -139,7 +139,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            if (!DesignMode1)
+            if (!IsInDesignMode)
             {
                 CustomInitializeRuntimeComponent();
                 QueryReadOnlyStatusEventArgs args = new QueryReadOnlyStatusEventArgs();

@@ -24,7 +24,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms
 		/// Important: Handles MDI parents as well as non-MDI parents.
 		/// </summary>
 
-		protected override Boolean DesignMode1
+		protected override Boolean IsInDesignMode
 		{
 			// DesignMode is true only for the form the designer hosts directly, so also walk up
 			// the parents and report design mode if any ancestor's site does.

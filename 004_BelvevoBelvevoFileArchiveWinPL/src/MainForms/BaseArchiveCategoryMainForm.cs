@@ -28,7 +28,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms
 		/// Important: Handles MDI parents as well as non-MDI parents.
 		/// </summary>
 
-		protected override Boolean DesignMode1
+		protected override Boolean IsInDesignMode
 		{
 			// DesignMode covers only a directly sited form, so ancestors' sites are checked too,
 			// which also catches the form when it is embedded in a designed parent.

@@ -363,7 +363,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ActivityLogPanels
 		/// parent chain is also walked to catch the panel being hosted inside a form that is open
 		/// in the designer.
 		/// </summary>
-		protected override bool DesignMode1
+		protected override bool IsInDesignMode
 		{
 			get
 			{

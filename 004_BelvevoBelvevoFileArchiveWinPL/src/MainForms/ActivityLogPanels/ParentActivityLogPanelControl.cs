@@ -23,7 +23,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ActivityLogPanels {
     /// placed inside a control that is being designed has no site of its own, so the ancestors'
     /// sites are checked too.
     /// </summary>
-    protected override bool DesignMode1 {
+    protected override bool IsInDesignMode {
       get {
         bool designMode = base.DesignMode;
         if (designMode) return true; // This is a designer control

@@ -57,7 +57,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchiveCategoryPanels {
     /// Same check as base.DesignMode, extended to ancestors: a panel nested in a control on a
     /// design surface has no site of its own.
     /// </summary>
-    protected override bool DesignMode1 {
+    protected override bool IsInDesignMode {
       get {
         bool designMode = base.DesignMode;
         if (designMode) return true; // This is a designer control

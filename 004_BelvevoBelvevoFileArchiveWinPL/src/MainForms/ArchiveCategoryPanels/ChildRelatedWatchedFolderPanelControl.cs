@@ -17,7 +17,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchiveCategoryPanels
 		/// Important: Handles MDI parents as well as non-MDI parents.
 		/// </summary>
 
-		protected override Boolean DesignMode1
+		protected override Boolean IsInDesignMode
 		{
 			// DesignMode is true only for the component the designer sites directly; a panel
 			// nested in a form or tab page needs its ancestors checked as well.

@@ -6,7 +6,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchiveCategoryPanels
     [ToolboxItem(true)]
     public class ParentArchiveCategoryPanelControl : BaseParentArchiveCategoryPanelControl
     {
-        protected override bool DesignMode1
+        protected override bool IsInDesignMode
         {
             get
             {

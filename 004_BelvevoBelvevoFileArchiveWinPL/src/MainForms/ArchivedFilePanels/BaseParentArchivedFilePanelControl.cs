@@ -556,7 +556,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchivedFilePanels
 		/// <summary>
 		/// Gets design time mode .
 		/// </summary>
-		protected override bool DesignMode1
+		protected override bool IsInDesignMode
 		{
 			// DesignMode only reflects this control's own site. It is false when the panel sits
 			// inside another control that is being designed, so the parent chain is walked as

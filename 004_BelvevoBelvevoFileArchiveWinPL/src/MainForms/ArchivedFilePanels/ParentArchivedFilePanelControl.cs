@@ -17,7 +17,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchivedFilePanels
 		/// Important: Handles MDI parents as well as non-MDI parents.
 		/// </summary>
 
-		protected override Boolean DesignMode1
+		protected override Boolean IsInDesignMode
 		{
 			// DesignMode is true only for the component the designer sites directly; a panel
 			// nested inside a form needs each ancestor's site checked as well.

@@ -528,7 +528,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.WatchedFolderPanels
         /// panel nested inside another designed control also walks up its parents and checks each
         /// site.
         /// </summary>
-        protected override bool DesignMode1 {
+        protected override bool IsInDesignMode {
             get {
                 bool designMode = this.DesignMode;
 

@@ -48,7 +48,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.WatchedFolderPanels
 		/// Also true when any control above this panel is being designed, because the inherited
 		/// DesignMode only checks this panel's own site.
 		/// </summary>
-		protected override bool DesignMode1 
+		protected override bool IsInDesignMode 
 		{
 			get 
 			{ 

@@ -36,7 +36,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchiveCategoryPanels
             CustomInitializeComponent();
         }
 
-        protected override bool DesignMode1
+        protected override bool IsInDesignMode
         {
             get
             {

@@ -80,7 +80,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchiveCategoryPanels
     /// Override design-time flag (if control is nested on another control, the 'DesignMode'
     /// property will return FALSE - so check if any of the Parent's sites are in design mode
     /// </summary>
-    protected override bool DesignMode1
+    protected override bool IsInDesignMode
     {
       get
       {
@@ -91,7 +91,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.ArchiveCategoryPanels
           return true;
         }
 
-        // check if parent's site is database in design mode
+        // check if parent's site is in design mode
         ctrl = this.Parent;
 
         while ( ctrl != null )

@@ -43,7 +43,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.MainForms.WatchedFolderPanels
             CustomInitializeComponent();
         }
 
-        protected override bool DesignMode1
+        protected override bool IsInDesignMode
         {
             get
             {
