@@ -59,7 +59,7 @@ namespace DevExpress.CustomEditors
 
         private void UpdateButtons()
         {
-            RepositoryItemButtonEdit item = base.Properties as RepositoryItemButtonEdit;
+            RepositoryItemButtonEdit item = base.Properties;
             if (item == null)
             {
                 return;

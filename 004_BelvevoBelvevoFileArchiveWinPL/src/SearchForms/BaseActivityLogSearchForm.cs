@@ -57,7 +57,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchForms {
         this.Close();
       }
       else {
-        Repository repository = (Repository)Global.ClassFactory.GetDALRepository();
+        Repository repository = Global.ClassFactory.GetDALRepository();
         ActivityLogList entityList = (ActivityLogList)Global.ClassFactory.GetEntityListObject(EntityClass.ActivityLog);
         try {
           this.Cursor = Cursors.WaitCursor;

@@ -57,7 +57,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchForms {
         this.Close();
       }
       else {
-        Repository repository = (Repository)Global.ClassFactory.GetDALRepository();
+        Repository repository = Global.ClassFactory.GetDALRepository();
         ArchiveCategoryList entityList = (ArchiveCategoryList)Global.ClassFactory.GetEntityListObject(EntityClass.ArchiveCategory);
         try {
           this.Cursor = Cursors.WaitCursor;

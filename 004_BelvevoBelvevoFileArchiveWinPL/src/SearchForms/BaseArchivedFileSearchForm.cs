@@ -56,7 +56,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchForms {
         this.Close();
       }
       else {
-        Repository repository = (Repository)Global.ClassFactory.GetDALRepository();
+        Repository repository = Global.ClassFactory.GetDALRepository();
         ArchivedFileList entityList = (ArchivedFileList)Global.ClassFactory.GetEntityListObject(EntityClass.ArchivedFile);
         try {
           this.Cursor = Cursors.WaitCursor;

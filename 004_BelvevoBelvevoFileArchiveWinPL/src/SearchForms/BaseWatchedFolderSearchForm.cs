@@ -57,7 +57,7 @@ namespace Belvevo.BelvevoFileArchive.WinPL.SearchForms {
         this.Close();
       }
       else {
-        Repository repository = (Repository)Global.ClassFactory.GetDALRepository();
+        Repository repository = Global.ClassFactory.GetDALRepository();
         WatchedFolderList entityList = (WatchedFolderList)Global.ClassFactory.GetEntityListObject(EntityClass.WatchedFolder);
         try {
           this.Cursor = Cursors.WaitCursor;
